@@ -2,8 +2,7 @@ using System;
 using StringExtensions;
 
 using IM27xxAppli;
-using IM27xxAppli.Command;
-using IM27xxAppli.Setting;
+using static IM27xxAppli.Command;
 
 namespace Communication
 {

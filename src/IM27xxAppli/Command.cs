@@ -86,12 +86,12 @@ namespace IM27xxAppli
         /// the reply waits for the measurement to finish. Returns false if sending fails or
         /// MeasDataSet rejects the reply; on failure rcvMsg holds the error text.
         /// </summary>
-        public static bool CmdRead(out string rcvMsg, DISPTYPE dISPTYPE, MEASVALIDMODE mEASVALIDMODE, bool check = true, bool log = true, CH cH = CH.CH1, long timeout = CommandSystem.timeout_long)
+        public static bool CmdRead(out string rcvMsg, DISPTYPE dISPTYPE, MEASVALIDMODE mEASVALIDMODE, bool check = true, bool log = true, CH cH = CH.CH1, long MaxPolingTimeout = CommandSystem.timeout_long)
         {
             bool ret = false;
 
             // AddCHArg appends the channel to the query, so the same helper serves CH1 and CH2.
-            ret = Program.form_intf.SendQueryMsg(CommandSystem.AddCHArg(":READ? ", cH), timeout, check, log);
+            ret = Program.form_intf.SendQueryMsg(CommandSystem.AddCHArg(":READ? ", cH), MaxPolingTimeout, check, log);
 
             if (ret)
             {

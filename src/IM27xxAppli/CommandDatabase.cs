@@ -1,6 +1,5 @@
 using Communication;
 using IM27xxAppli.Properties;
-using Microsoft.Office.Interop.Excel;
 using System.Media;
 
 namespace IM27xxAppli
@@ -54,9 +53,13 @@ namespace IM27xxAppli
     /// </summary>
     public enum TRIG
     {
-        INT,
-        EXT,
+        INT,    // :READ? (the program triggers each measurement)
+        EXT,    // :FETC? (the last measurement)
     };
+    /// <summary>
+    /// 周波数 (Low, High), the index into the model's FREQ_STR
+    /// </summary>
+    public enum FREQ { LOW, HIGH };
     public enum TRIGSOURCE
     {
         IMM,

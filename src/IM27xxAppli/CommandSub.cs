@@ -13,6 +13,10 @@ namespace IM27xxAppli
         // Error情報
         public static string errMsg = "";
 
+        // Timeouts [ms]: short for plain replies, long for replies that wait for a measurement or an adjustment
+        public const long timeout_short = 3000;
+        public const long timeout_long = 60000;
+
         // 同期中断
         public static void CommandReceiveAbort()
         {

@@ -4,13 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
-using MeasurementStatus;
-using interfaceCommon;
 using Communication;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading.Tasks;
-using static IM27xxAppli.StringExtensions.StringExtensions;
-using static Communication.Base;
+using static StringExtensions.StringExtensions;
 using System.Timers;
 using IM27xxAppli.Properties;
 

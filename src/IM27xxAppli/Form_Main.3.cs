@@ -950,7 +950,7 @@ namespace IM27xxAppli
 
                 // With trigger source index 1 and immediate triggering, the instrument may be
                 // waiting on a measurement, so it is sent an abort.
-                if (this.comboBoxTrigSource.SelectedIndex == 1 && this.trig == TRIG.Immediate)
+                if (this.comboBoxTrigSource.SelectedIndex == 1 && this.trig == TRIG.INT)
                 {
                     Command.CmdAbort.Exe(CH.CH1);
                 }
@@ -1008,7 +1008,7 @@ namespace IM27xxAppli
         private void Uncheck_radioButtonOutputOn()
         {
             //Output ON Trigger時に、ON/OFFの不整合を解消する
-            if (this.radioButtonOutputON.Checked && this.trig == TRIG.Immediate)
+            if (this.radioButtonOutputON.Checked && this.trig == TRIG.INT)
             {
                 // flag_SettingChang is cleared before unchecking, presumably so the check-changed
                 // handling does not treat this as a user change and send a command.

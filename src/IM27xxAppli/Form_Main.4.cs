@@ -209,7 +209,7 @@ namespace IM27xxAppli
         /// <param name="e"></param>
         private void radioButtonCircuitSER_CheckedChanged(object sender, System.EventArgs e)
         {
-            int output = (int)CircuitType.Series;
+            int output = (int)CIRCUIT.SER;
 
             //初回起動時はスルー
             if (!this.CanFocus || !flag_SettingChang_Circuit)
@@ -222,9 +222,9 @@ namespace IM27xxAppli
             }
 
             if (radioButtonCircuitSER.Checked)
-                output = (int)CircuitType.Series;
+                output = (int)CIRCUIT.SER;
             else
-                output = (int)CircuitType.Parallel;
+                output = (int)CIRCUIT.PAR;
 
             // If the instrument rejects the value, the flag is cleared so that restoring the
             // control with the stored value does not send it again.
@@ -259,7 +259,7 @@ namespace IM27xxAppli
         private void checkBoxCIRCUIT_AUTO_CheckedChanged(object sender, System.EventArgs e)
         {
             // This initial value is overwritten by CircuitAuto.ON or OFF before it is used.
-            int output = (int)CircuitType.Series;
+            int output = (int)CIRCUIT.SER;
 
             //初回起動時はスルー
             if (!this.CanFocus || !flag_SettingChang)
@@ -269,9 +269,9 @@ namespace IM27xxAppli
             }
 
             if (checkBoxCIRCUIT_AUTO.Checked)
-                output = (int)CircuitAuto.ON;
+                output = (int)OFFON.ON;
             else
-                output = (int)CircuitAuto.OFF;
+                output = (int)OFFON.OFF;
 
             // On rejection, the stored AUTO state is read back and the checkbox is restored
             // without a resend.
@@ -526,7 +526,7 @@ namespace IM27xxAppli
                 return;
             }
 
-            if (!setting.SettingChange(SETTING.TRIGDELAY_STATE, (int)TrigdelayState.OFF, CH.CH1))
+            if (!setting.SettingChange(SETTING.TRIGDELAY_STATE, (int)OFFON.OFF, CH.CH1))
             {
                 flag_SettingChang = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
@@ -553,7 +553,7 @@ namespace IM27xxAppli
             }
 
 
-            if (!setting.SettingChange(SETTING.TRIGDELAY_STATE, (int)TrigdelayState.ON, CH.CH1))
+            if (!setting.SettingChange(SETTING.TRIGDELAY_STATE, (int)OFFON.ON, CH.CH1))
             {
                 flag_SettingChang = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
@@ -618,9 +618,9 @@ namespace IM27xxAppli
 
             // One handler covers both buttons. The state is read from the OFF button.
             if (radioButtonTrigsyncOFF.Checked)
-                wk = (int)TrigSync.OFF;
+                wk = (int)OFFON.OFF;
             else
-                wk = (int)TrigSync.ON;
+                wk = (int)OFFON.ON;
 
             if (!setting.SettingChange(SETTING.TRIGSYNC_STATE, wk, CH.CH1))
             {
@@ -684,9 +684,9 @@ namespace IM27xxAppli
 
             // Checked means AUTO and unchecked means MANUAL.
             if (radioButtonTrigSyncDelayAutoON.Checked) //AUTO
-                wk = (int)TrigSyncAuto.ON;
+                wk = (int)OFFON.ON;
             else //MANUAL
-                wk = (int)TrigSyncAuto.OFF;
+                wk = (int)OFFON.OFF;
 
             if (!setting.SettingChange(SETTING.TRIGSYNCAUTO, wk, CH.CH1))
             {
@@ -725,9 +725,9 @@ namespace IM27xxAppli
 
             // Any state other than 0.5 V is sent as 1.0 V.
             if (radioButtonVolt05V.Checked)
-                wk = (int)VOLT.V0_5;
+                wk = (int)VOLT.VOLT_05V;
             else
-                wk = (int)VOLT.V1_0;
+                wk = (int)VOLT.VOLT_1V;
 
             if (!setting.SettingChange(SETTING.VOLT, wk, CH.CH1))
             {
@@ -772,7 +772,7 @@ namespace IM27xxAppli
             int old = 0;
 
             //[Trigger]ボタンの有効/無効
-            if (comboBoxTrigSource.SelectedIndex == (int)TrigSource.Manual)
+            if (comboBoxTrigSource.SelectedIndex == (int)TRIGSOURCE.EXT)
                 buttonTrigger.Enabled = false;
             else
                 buttonTrigger.Enabled = true;
@@ -823,9 +823,9 @@ namespace IM27xxAppli
             }
 
             if (radioButtonBackupON.Checked)
-                wk = (int)BACKUP.ON;
+                wk = (int)OFFON.ON;
             else
-                wk = (int)BACKUP.OFF;
+                wk = (int)OFFON.OFF;
 
             if (!setting.SettingChange(SETTING.BACKUP, wk, CH.CH1))
             {
@@ -844,9 +844,9 @@ namespace IM27xxAppli
             int wk = 0;
 
             if (radioButtonOutputON.Checked)
-                wk = (int)OUTPUT.ON;
+                wk = (int)OFFON.ON;
             else
-                wk = (int)OUTPUT.OFF;
+                wk = (int)OFFON.OFF;
 
             // Labels are updated before the skip check so the panels match the setting even when
             // it was changed from code.
@@ -1001,8 +1001,8 @@ namespace IM27xxAppli
         {
             // Cycles the display modes in enum order, with RX wrapping back to CD. This assumes
             // the modes run from CD to RX with no gaps.
-            if (DispMeas == (int)DispMeasMode.RX)
-                DispMeas = (int)DispMeasMode.CD;
+            if (DispMeas == (int)DISPMEAS.R_X)
+                DispMeas = (int)DISPMEAS.C_D;
             else
                 DispMeas++;
         }
@@ -1012,11 +1012,11 @@ namespace IM27xxAppli
             // Any value other than CD or ZP shows R and X.
             switch (DispMeas)
             {
-                case (int)DispMeasMode.CD:
+                case (int)DISPMEAS.C_D:
                     labelMeasTypeCR.Text = "C";
                     labelMeasTypeDX.Text = "D";
                     break;
-                case (int)DispMeasMode.ZP:
+                case (int)DISPMEAS.Z_PH:
                     labelMeasTypeCR.Text = "Z";
                     labelMeasTypeDX.Text = "P";
                     break;
@@ -1038,15 +1038,15 @@ namespace IM27xxAppli
                 case PARA.Para1:
                     switch (DispMeas)
                     {
-                        case (int)DispMeasMode.CD: return ITEMTYPE.CS;
-                        case (int)DispMeasMode.ZP: return ITEMTYPE.Z;
+                        case (int)DISPMEAS.C_D: return ITEMTYPE.CS;
+                        case (int)DISPMEAS.Z_PH: return ITEMTYPE.Z;
                         default: return ITEMTYPE.RS;
                     }
                 case PARA.Para2:
                     switch (DispMeas)
                     {
-                        case (int)DispMeasMode.CD: return ITEMTYPE.D;
-                        case (int)DispMeasMode.ZP: return ITEMTYPE.PH;
+                        case (int)DISPMEAS.C_D: return ITEMTYPE.D;
+                        case (int)DISPMEAS.Z_PH: return ITEMTYPE.PH;
                         default: return ITEMTYPE.X;
                     }
                 default:

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Management.Instrumentation;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Media;
@@ -510,6 +509,7 @@ namespace IM27xxAppli
         
         private string outputdata = "";
         #region  Invokeメソッド
+        delegate void Delegate();
         public void OutputLog_Invoke(string strMsg)
         {
             // The message is passed through a single shared field, so each call must finish its

@@ -61,32 +61,7 @@ namespace IM27xxAppli
 
     }
 
-    enum CH
-    {
-        MASTER,
-        SL1,//換算する
-        SL2,//換算する
-    }
 
-    /// <summary>
-    /// 測定状態用コントロールEvent用定数
-    /// </summary>
-    enum STATETYPE
-    {
-        IM2704,
-        IM2706,
-    }
-    /// <summary>
-    /// 開閉選択
-    /// </summary>
-    enum OFFON
-    {
-        /// <summary>
-        /// OFF is 0 and ON is 1, which matches the index order of OFF_ON_STR and OFF_ON_NUM_STR.
-        /// </summary>
-        OFF,
-        ON,
-    }
 
     enum PROBE
     {
@@ -126,30 +101,7 @@ namespace IM27xxAppli
         SHORT,
         LOAD
     }
-    /// <summary>
-    /// 測定画面の表示
-    /// </summary>
-    enum DISPTYPE
-    {
-        AC,
-        DC,
-        Diode
-    }
 
-    /// <summary>
-    /// 測定速度
-    /// </summary>
-    enum SPEED
-    {
-        /// <summary>
-        /// The member order matches SPEED_STR, since SpeedLabelUpdate casts a plain int to this
-        /// enum.
-        /// </summary>
-        FAST,
-        MED,
-        SLOW,
-        MANUAL
-    }
     enum COMMAND_RET
     {
         Normal,
@@ -157,17 +109,6 @@ namespace IM27xxAppli
         Timeout
     }
 
-    /// <summary>
-    /// メイン画面にあるラベル群
-    /// </summary>
-    enum PARA
-    {
-        /// <summary>
-        /// The order is used as an index into the label and unit arrays of UserControlMeasDisplay.
-        /// </summary>
-        Para1,
-        Para2,
-    }
 
     enum PARA_UNIT
     {

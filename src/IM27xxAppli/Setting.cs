@@ -401,11 +401,11 @@ namespace IM27xxAppli
 		/// <param name="synctype">シンクロナス処理の種類</param>
 		/// <param name="cH">Chアドレスタグ</param>
 		/// <param name="aDJUSTMODE">補正動作を行うモード</param>
-		public void SyncStart(SYNCTYPE synctype, CH cH = CH.CH1, ADJUSTMODE aDJUSTMODE = ADJUSTMODE.OPEN)
+		public void SyncStart(SYNCTYPE SyncType, CH cH = CH.CH1, ADJUSTMODE mode = ADJUSTMODE.OPEN)
 		{
 			// sync is only created by a subclass constructor; calling this on a subclass that
 			// never sets it fails on null.
-			sync.SyncStart(synctype, cH, aDJUSTMODE);
+			sync.SyncStart(SyncType, cH, mode);
 		}
 		/// <summary>
 		/// メインフォームのフェッチ動作を呼び出す
@@ -427,8 +427,8 @@ namespace IM27xxAppli
 
 		///-------------------------------///
 		///設定セット
-		///引数		: SET set				: SET.NODATA(実データ無し。実データ不要で、応答戻りを認識できればOKな時)
-		///						: SET.DATA(実データあり)
+		///引数		: SET set				: SET.FORM_AND_DATA(画面更新と実データ)
+		///						: SET.DATA(実データのみ)
 		///         : SETTING setting		: 設定
 		///         : int para				: パラメータ
 		///         : CH cH					: Chインデックス
@@ -458,8 +458,8 @@ namespace IM27xxAppli
 
 		///-------------------------------///
 		///設定セット
-		///引数		: SET set				: SET.NODATA(実データ無し。実データ不要で、応答戻りを認識できればOKな時)
-		///						: SET.DATA(実データあり)
+		///引数		: SET set				: SET.FORM_AND_DATA(画面更新と実データ)
+		///						: SET.DATA(実データのみ)
 		///         : SETTING setting		: 設定
 		///			: decimal para			: パラメータ
 		///			:CH cH					: Chインデックス
@@ -493,8 +493,8 @@ namespace IM27xxAppli
 
 		///-------------------------------///
 		///設定セット(主にRESULT、OFFSETを更新）
-		///引数		: SET set				: SET.NODATA(実データ無し。実データ不要で、応答戻りを認識できればOKな時)
-		///						: SET.DATA(実データあり)
+		///引数		: SET set				: SET.FORM_AND_DATA(画面更新と実データ)
+		///						: SET.DATA(実データのみ)
 		///					: SETTING setting		: 設定
 		///         : List<string>				: パラメータ
 		///						:CH cH					: Chインデックス
@@ -503,10 +503,10 @@ namespace IM27xxAppli
 		{
 			bool ret = false;
 
-			// Only PANEL_TIME is handled; any other setting and any NODATA request return false.
+			// Only PANEL_TIME is handled; any other setting and any DATA-only request return false.
 			if(setting == SETTING.PANEL_TIME)
 			{
-				if(set == SET.DATA)
+				if(set == SET.FORM_AND_DATA)
 				{
 					ret = mainForm.changePanelTime(para, cH);
 				}

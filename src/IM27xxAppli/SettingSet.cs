@@ -104,21 +104,21 @@ namespace IM27xxAppli
 
 		///-------------------------------///
 		///データセット
-		///引数		: SET set		: SET.NODATA(実データ無し。実データ不要で、応答戻りを認識できればOKな時)
-		///						: SET.DATA(実データあり)
+		///引数		: SET set		: SET.FORM_AND_DATA(画面更新と実データ)
+		///						: SET.DATA(実データのみ)
 		///			: int para		: パラメータ
 		///			: CH cH			: CH
 		///-------------------------------///
 		public bool Set(SET set, int para, CH ch)
 		{
 			bool ret = false;
-			// With no int callback even a NODATA set fails here, unlike the decimal and string
-			// overloads, which succeed on NODATA without a callback.
+			// With no int callback even a DATA set fails here, unlike the decimal and string
+			// overloads, which succeed on DATA without a callback.
 			if (func_int == null)
 			{
 				return ret;
 			}
-			if (set == SET.DATA)
+			if (set == SET.FORM_AND_DATA)
 			{
 				if (func_int == null)
 				{
@@ -126,10 +126,9 @@ namespace IM27xxAppli
 				}
 				ret = func_int(para, ch);
 			}
-			else    // NODATAの時
+			else    // DATAの時
 			{
-				// NODATA means the reply was recognised but carries no value, so para is still
-				// stored without asking the screen.
+				// DATA stores para without asking the screen, which already shows the value.
 				ret = true;
 			}
 			if (ret)
@@ -142,7 +141,7 @@ namespace IM27xxAppli
 		public bool Set(SET set, decimal para, CH ch)
 		{
 			bool ret = false;
-			if (set == SET.DATA)
+			if (set == SET.FORM_AND_DATA)
 			{
 				if (func_decimal == null)
 				{
@@ -150,7 +149,7 @@ namespace IM27xxAppli
 				}
 				ret = func_decimal(para, ch);
 			}
-			else    // NODATAの時
+			else    // DATAの時
 			{
 				ret = true;
 			}
@@ -164,7 +163,7 @@ namespace IM27xxAppli
 		public bool Set(SET set, string para, CH ch)
 		{
 			bool ret = false;
-			if (set == SET.DATA)
+			if (set == SET.FORM_AND_DATA)
 			{
 				if (func_string == null)
 				{
@@ -172,7 +171,7 @@ namespace IM27xxAppli
 				}
 				ret = func_string(para, ch);
 			}
-			else    // NODATAの時
+			else    // DATAの時
 			{
 				ret = true;
 			}

@@ -78,7 +78,7 @@ namespace IM27xxAppli
                     // start rather than from the end of the last poll.
                     sw.Restart();
 
-                    if (trig == TRIG.READ)
+                    if (trig == TRIG.INT)
                     {
                         retErr = !(mainForm.Read(mainForm.EnableCH));
                     }

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using static CommonCtrl.LcrUtility;
 
 namespace IM27xxAppli
 {

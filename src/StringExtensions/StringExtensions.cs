@@ -58,7 +58,7 @@ namespace StringExtensions
             return retTryParse1;
         }
 
-        public static bool StringToValue( string str, out decimal val )
+        public static bool StringToValue( this string str, out decimal val )
         {
             bool retTryParse1 = false;
             val = 0;
