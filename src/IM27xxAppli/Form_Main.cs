@@ -246,6 +246,11 @@ namespace IM27xxAppli
         #endregion
 
         public int comboBoxTrigSourceSelectIndex=1;
+
+        // As on Windows, the form takes focus only once it is shown: under Mono it can while it
+        // still loads, and the handlers below would then send what the start-up read-back sets.
+        private bool shown;
+        private new bool CanFocus { get { return shown && base.CanFocus; } }
         private DISPTYPE dispTypeCH1 = DISPTYPE.C_D;
 
 
@@ -253,6 +258,7 @@ namespace IM27xxAppli
         public Form_Main()
         {
             InitializeComponent();
+            this.Shown += (sender, e) => shown = true;
 
             timer = new Timer(this);
 

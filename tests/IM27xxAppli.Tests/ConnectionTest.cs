@@ -1,0 +1,71 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IM27xxAppli.Tests
+{
+    public class ConnectionTest
+    {
+        [Theory]
+        [InlineData("IM2704")]
+        [InlineData("IM2706")]
+        public void ConnectsIdentifiesTheModelAndReadsTheSettingsBack(string model)
+        {
+            using (MeterFixture fx = new MeterFixture(model))
+            {
+                fx.Meter.Set("FREQ", model == "IM2704" ? "120" : "1000");
+                fx.Meter.Set("SPEE", "SLOW");
+                fx.Meter.Set("RANG", "5");
+                fx.Meter.Set("LEV", "0.5");
+                fx.Meter.Set("CIRC", "SERIAL");
+                fx.Meter.Set("WAVE:NUM", "20");
+                fx.Meter.Set("TRIG:SYNC:DEL", "100");
+                fx.Meter.Set("SYST:BACK", "ON");
+                Form_Main main = null;
+                string unexpected = null;
+                fx.Connect(f =>
+                {
+                    if (f is Form_Main m) { main = m; CheckReadBack(m, model); return true; }
+                    unexpected = f.GetType().Name + ": " + MeterFixture.MessageText(f);
+                    return true;
+                });
+                Assert.Null(unexpected);
+                Assert.NotNull(main);
+                Assert.Equal(Communication.MODEL.IM2704.ToString() == model ? Communication.MODEL.IM2704 : Communication.MODEL.IM2706, fx.Screen.GetIDModel());
+                // Closing the main screen restores what the program changed at start.
+                Assert.Contains(":MEAS:VAL 2", fx.Meter.Log);
+                Assert.True(fx.Screen.Visible);
+            }
+        }
+
+        static void CheckReadBack(Form_Main m, string model)
+        {
+            Assert.True(MeterFixture.Field<RadioButton>(m, "radioButtonFreqLow").Checked);
+            Assert.True(MeterFixture.Field<RadioButton>(m, "radioButtonSpeedSLOW").Checked);
+            Assert.True(MeterFixture.Field<RadioButton>(m, "radioButtonVolt05V").Checked);
+            Assert.True(MeterFixture.Field<RadioButton>(m, "radioButtonCircuitSER").Checked);
+            Assert.True(MeterFixture.Field<RadioButton>(m, "radioButtonBackupON").Checked);
+            Assert.Equal(4, m.comboBoxRange.SelectedIndex);
+            Assert.Equal(20, MeterFixture.Field<NumericUpDown>(m, "numericUpDownWave").Value);
+            Assert.Equal(100, MeterFixture.Field<NumericUpDown>(m, "numericUpDownTrigsync").Value);
+            Assert.Equal("000001 / V1.02", MeterFixture.Field<Label>(m, "labelCPUVersion").Text);
+            Assert.Equal("NO DATA", MeterFixture.Field<DataGridView>(m, "dataGridViewPanel").Rows[0].Cells[1].Value);
+            Control panel = MeterFixture.Field<Panel>(m, "panelSettingControl").Controls[0];
+            Assert.Equal(model == "IM2704" ? typeof(UserControlContactCheck) : typeof(UserControlFreqShift), panel.GetType());
+        }
+
+        [Fact]
+        public void AClosedPortShowsTheOpenErrorAndTheScreenStaysUsable()
+        {
+            using (MeterFixture fx = new MeterFixture("IM2706"))
+            {
+                fx.Point("127.0.0.1", MeterFixture.FreePort());
+                string message = null;
+                fx.Connect(f => { message = MeterFixture.MessageText(f); return true; });
+                Assert.StartsWith(Properties.Resources.OpenErr, message);
+                Assert.True(fx.Screen.buttonConnect.Enabled);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is Form_Main);
+            }
+        }
+    }
+}
