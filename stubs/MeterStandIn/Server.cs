@@ -86,13 +86,16 @@ namespace MeterStandIn
             reader.Start();
 
             Func<int, string> next = timeout => { string l; return lines.TryTake(out l, timeout) ? l : null; };
-            foreach (string line in lines.GetConsumingEnumerable())
+            foreach (string received in lines.GetConsumingEnumerable())
             {
-                string reply = meter.Handle(line, next);
-                if (reply == null) continue;
-                byte[] bytes = Encoding.ASCII.GetBytes(reply + "\r\n");
-                try { stream.Write(bytes, 0, bytes.Length); stream.Flush(); }
-                catch (IOException) { break; }
+                for (string line = received; line != null; line = meter.Pending, meter.Pending = null)
+                {
+                    string reply = meter.Handle(line, next);
+                    if (reply == null) continue;
+                    byte[] bytes = Encoding.ASCII.GetBytes(reply + "\r\n");
+                    try { stream.Write(bytes, 0, bytes.Length); stream.Flush(); }
+                    catch (IOException) { return; }
+                }
             }
         }
     }

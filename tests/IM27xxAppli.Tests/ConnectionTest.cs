@@ -21,16 +21,7 @@ namespace IM27xxAppli.Tests
                 fx.Meter.Set("WAVE:NUM", "20");
                 fx.Meter.Set("TRIG:SYNC:DEL", "100");
                 fx.Meter.Set("SYST:BACK", "ON");
-                Form_Main main = null;
-                string unexpected = null;
-                fx.Connect(f =>
-                {
-                    if (f is Form_Main m) { main = m; CheckReadBack(m, model); return true; }
-                    unexpected = f.GetType().Name + ": " + MeterFixture.MessageText(f);
-                    return true;
-                });
-                Assert.Null(unexpected);
-                Assert.NotNull(main);
+                fx.OnMainScreen(m => CheckReadBack(m, model));
                 Assert.Equal(Communication.MODEL.IM2704.ToString() == model ? Communication.MODEL.IM2704 : Communication.MODEL.IM2706, fx.Screen.GetIDModel());
                 // Closing the main screen restores what the program changed at start.
                 Assert.Contains(":MEAS:VAL 2", fx.Meter.Log);
@@ -60,9 +51,8 @@ namespace IM27xxAppli.Tests
             using (MeterFixture fx = new MeterFixture("IM2706"))
             {
                 fx.Point("127.0.0.1", MeterFixture.FreePort());
-                string message = null;
-                fx.Connect(f => { message = MeterFixture.MessageText(f); return true; });
-                Assert.StartsWith(Properties.Resources.OpenErr, message);
+                fx.Connect(f => true);
+                Assert.StartsWith(Properties.Resources.OpenErr, Assert.Single(fx.Boxes));
                 Assert.True(fx.Screen.buttonConnect.Enabled);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is Form_Main);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -23,6 +24,8 @@ namespace IM27xxAppli.Tests
             Meter = new Meter(model, FreePort());
             server = new Server(Meter, IPAddress.Loopback);
             server.Start();
+            // As under Application.Run, what the program posts back to the UI runs on this thread.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Screen = new Form_Interface();
             Program.form_intf = Screen;
             Screen.Show();
@@ -52,31 +55,77 @@ namespace IM27xxAppli.Tests
             Screen.radioButtonLAN.Checked = true;
         }
 
+        /// <summary>Texts of the message boxes shown so far; each is closed as it appears.</summary>
+        public readonly List<string> Boxes = new List<string>();
+
         /// <summary>
-        /// Clicks Connect and, while the program's modal loop runs, hands each new form to onForm
-        /// (the main screen, a message box) until onForm returns true; the form is then closed.
+        /// Clicks Connect and, while the program's modal loop runs, hands each new form (the main
+        /// screen, a dialog) once to onForm and closes it when onForm returns true. Message boxes
+        /// are recorded in Boxes and closed.
         /// </summary>
         public void Connect(Func<Form, bool> onForm)
         {
             Exception failure = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            HashSet<Form> handled = new HashSet<Form>();
+            // Two timers: one closes message boxes, also while onForm runs inside the other.
+            System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
+            boxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    Boxes.Add(MessageText(f));
+                    f.Close();
+                }
+            };
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (f == Screen || !f.Visible || f is Form_Message) continue;
-                    timer.Stop();
+                    if (f == Screen || !f.Visible || f is Form_Message || handled.Contains(f) || f.GetType().Name.Contains("MessageBox")) continue;
+                    handled.Add(f);
                     bool done = true;
                     try { done = onForm(f); }
                     catch (Exception ex) { failure = ex; }
-                    if (done) f.Close(); else timer.Start();
-                    return;
+                    if (done) f.Close(); else handled.Remove(f);
                 }
             };
+            boxes.Start();
             timer.Start();
             Screen.buttonConnect.PerformClick();
             timer.Stop();
+            boxes.Stop();
             if (failure != null) throw new Exception(failure.Message, failure);
+        }
+
+        /// <summary>
+        /// Connects and runs body on the main screen once it is shown; a message box before that
+        /// fails the test with its text. The main screen is closed afterwards.
+        /// </summary>
+        public void OnMainScreen(Action<Form_Main> body)
+        {
+            bool ran = false;
+            Connect(f =>
+            {
+                if (!(f is Form_Main)) return false;
+                if (Boxes.Count > 0) throw new Exception("message box at start: " + Boxes[0]);
+                body((Form_Main)f);
+                ran = true;
+                return true;
+            });
+            if (!ran) throw new Exception("the main screen did not open: " + string.Join(" | ", Boxes));
+        }
+
+        /// <summary>Pumps the UI until done() holds, for at most ms milliseconds.</summary>
+        public static bool Pump(Func<bool> done, int ms = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return done();
         }
 
         /// <summary>The text of a message box that Mono shows as a form.</summary>
