@@ -1,8 +1,9 @@
 // Stand-in for the IM2704 / IM2706 meter: starts the simulated meter on a TCP port of this machine.
 //   mono MeterStandIn.exe [--model IM2704|IM2706] [--address 127.0.0.1] [--port 3500]
-//                         [--set [CH2:]HEADER=VALUE]... [--part CHn=C,D[,status]]... [--fail-correction]
+//                         [--set [CH2:]HEADER=VALUE]... [--part CHn=C,D[,status]]... [--refuse HEADER]...
+//                         [--fail-correction]
 // Lines typed on its standard input: "trigger" (the external trigger), "part CHn=C,D[,status]",
-// "set [CH2:]HEADER=VALUE", "fail on|off".
+// "set [CH2:]HEADER=VALUE", "fail on|off", "refuse HEADER|none".
 using System;
 using System.Globalization;
 using System.Net;
@@ -30,7 +31,7 @@ namespace MeterStandIn
             for (int i = 0; i < args.Length; i++)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : "";
-                if (args[i] == "--set" || args[i] == "--part") Command(meter, args[i].Substring(2) + " " + value);
+                if (args[i] == "--set" || args[i] == "--part" || args[i] == "--refuse") Command(meter, args[i].Substring(2) + " " + value);
                 else if (args[i] == "--fail-correction") meter.FailCorrection = true;
             }
             Server server = new Server(meter, IPAddress.Parse(address));
@@ -54,6 +55,9 @@ namespace MeterStandIn
             {
                 case "trigger": meter.Trigger(); return true;
                 case "fail": meter.FailCorrection = arg.ToLowerInvariant() == "on"; return true;
+                case "refuse":
+                    if (arg.ToLowerInvariant() == "none") meter.Refused.Clear(); else meter.Refused.Add(arg.ToUpperInvariant());
+                    return true;
                 case "set":
                     {
                         int ch = arg.StartsWith("CH2:", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
