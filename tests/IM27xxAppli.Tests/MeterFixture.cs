@@ -55,7 +55,10 @@ namespace IM27xxAppli.Tests
             Screen.radioButtonLAN.Checked = true;
         }
 
-        /// <summary>Texts of the message boxes shown so far; each is closed as it appears.</summary>
+        /// <summary>The button a question box is answered with.</summary>
+        public DialogResult Answer = DialogResult.Yes;
+
+        /// <summary>Texts of the message boxes shown so far; each is answered or closed as it appears.</summary>
         public readonly List<string> Boxes = new List<string>();
 
         /// <summary>
@@ -74,7 +77,7 @@ namespace IM27xxAppli.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.Contains("MessageBox")).ToList())
                 {
                     Boxes.Add(MessageText(f));
-                    f.Close();
+                    f.DialogResult = Answer;
                 }
             };
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -99,21 +102,21 @@ namespace IM27xxAppli.Tests
         }
 
         /// <summary>
-        /// Connects and runs body on the main screen once it is shown; a message box before that
-        /// fails the test with its text. The main screen is closed afterwards.
+        /// Connects and runs the first body on the main screen once it is shown, and each further
+        /// body on the main screen of the next reconnection; a message box before the first fails
+        /// the test with its text. Each main screen is closed afterwards.
         /// </summary>
-        public void OnMainScreen(Action<Form_Main> body)
+        public void OnMainScreen(params Action<Form_Main>[] bodies)
         {
-            bool ran = false;
+            int ran = 0;
             Connect(f =>
             {
-                if (!(f is Form_Main)) return false;
-                if (Boxes.Count > 0) throw new Exception("message box at start: " + Boxes[0]);
-                body((Form_Main)f);
-                ran = true;
+                if (!(f is Form_Main) || ran == bodies.Length) return false;
+                if (ran == 0 && Boxes.Count > 0) throw new Exception("message box at start: " + Boxes[0]);
+                bodies[ran++]((Form_Main)f);
                 return true;
             });
-            if (!ran) throw new Exception("the main screen did not open: " + string.Join(" | ", Boxes));
+            if (ran < bodies.Length) throw new Exception("the main screen did not open: " + string.Join(" | ", Boxes));
         }
 
         /// <summary>Pumps the UI until done() holds, for at most ms milliseconds.</summary>
