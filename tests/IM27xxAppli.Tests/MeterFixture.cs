@@ -18,6 +18,7 @@ namespace IM27xxAppli.Tests
         public readonly Meter Meter;
         public readonly Form_Interface Screen;
         readonly Server server;
+        readonly System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
 
         public MeterFixture(string model)
         {
@@ -26,6 +27,16 @@ namespace IM27xxAppli.Tests
             server.Start();
             // As under Application.Run, what the program posts back to the UI runs on this thread.
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // A timer of its own answers message boxes, also while a test runs inside another timer.
+            boxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    Boxes.Add(MessageText(f));
+                    f.DialogResult = Answer;
+                }
+            };
+            boxes.Start();
             Screen = new Form_Interface();
             Program.form_intf = Screen;
             Screen.Show();
@@ -70,16 +81,6 @@ namespace IM27xxAppli.Tests
         {
             Exception failure = null;
             HashSet<Form> handled = new HashSet<Form>();
-            // Two timers: one closes message boxes, also while onForm runs inside the other.
-            System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
-            boxes.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.Contains("MessageBox")).ToList())
-                {
-                    Boxes.Add(MessageText(f));
-                    f.DialogResult = Answer;
-                }
-            };
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -93,11 +94,9 @@ namespace IM27xxAppli.Tests
                     if (done) f.Close(); else handled.Remove(f);
                 }
             };
-            boxes.Start();
             timer.Start();
             Screen.buttonConnect.PerformClick();
             timer.Stop();
-            boxes.Stop();
             if (failure != null) throw new Exception(failure.Message, failure);
         }
 
@@ -117,6 +116,26 @@ namespace IM27xxAppli.Tests
                 return true;
             });
             if (ran < bodies.Length) throw new Exception("the main screen did not open: " + string.Join(" | ", Boxes));
+        }
+
+        /// <summary>Calls open, which shows a modal T, hands the T to use and closes it.</summary>
+        public static void WithDialog<T>(Action open, Action<T> use) where T : Form
+        {
+            Exception failure = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                try { use(dialog); }
+                catch (Exception ex) { failure = ex; }
+                if (!dialog.IsDisposed) dialog.Close();
+            };
+            timer.Start();
+            open();
+            timer.Stop();
+            if (failure != null) throw new Exception(failure.Message, failure);
         }
 
         /// <summary>Pumps the UI until done() holds, for at most ms milliseconds.</summary>
@@ -140,6 +159,7 @@ namespace IM27xxAppli.Tests
 
         public void Dispose()
         {
+            boxes.Stop();
             Screen.Close();
             Screen.Dispose();
             server.Stop();
