@@ -6,6 +6,10 @@ cd "$(dirname "$0")"
 dotnet build IM27xxAppli.slnx -nologo -v q
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 export MONO_IOMAP=all
+# The USB port's stand-in is a pseudo-terminal: give it the modem lines Mono's SerialPort sets.
+lib=stubs/ModemLines/bin/libmodemlines.so
+[ -f "$lib" ] || { mkdir -p stubs/ModemLines/bin; gcc -shared -fPIC -o "$lib" stubs/ModemLines/modemlines.c -ldl; }
+export LD_PRELOAD="$PWD/$lib"
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     tests/IM27xxAppli.Tests/bin/Debug/net48/IM27xxAppli.Tests.dll -parallel none | tee /tmp/xunit.$$.log
 # One plain closing line: "N passed, N failed"

@@ -1,7 +1,8 @@
-// Stand-in for the IM2704 / IM2706 meter: starts the simulated meter on a TCP port of this machine.
+// Stand-in for the IM2704 / IM2706 meter: starts the simulated meter on a TCP port of this machine
+// and, with --serial, on a serial line (a pseudo-terminal linked at PATH/COMn).
 //   mono MeterStandIn.exe [--model IM2704|IM2706] [--address 127.0.0.1] [--port 3500]
 //                         [--set [CH2:]HEADER=VALUE]... [--part CHn=C,D[,status]]... [--refuse HEADER]...
-//                         [--fail-correction]
+//                         [--fail-correction] [--serial PATH/COMn]
 // Lines typed on its standard input: "trigger" (the external trigger), "part CHn=C,D[,status]",
 // "set [CH2:]HEADER=VALUE", "fail on|off", "refuse HEADER|none".
 using System;
@@ -37,6 +38,13 @@ namespace MeterStandIn
             Server server = new Server(meter, IPAddress.Parse(address));
             server.Start();
             Console.WriteLine(model + " stand-in listening on " + address + ":" + port);
+            int serial = Array.IndexOf(args, "--serial");
+            if (serial >= 0 && serial + 1 < args.Length)
+            {
+                SerialLine serialLine = new SerialLine(meter, args[serial + 1]);
+                serialLine.Start();
+                Console.WriteLine("serving the serial port " + serialLine.Link);
+            }
             string line;
             while ((line = Console.ReadLine()) != null)
             {

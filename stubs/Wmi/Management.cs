@@ -1,10 +1,15 @@
 // Stand-in for WMI (System.Management), which Mono does not implement. It answers the one query
-// the program makes, Win32_PnPEntity instances, from the serial devices Linux lists in sysfs: each
-// tty whose device sits on a USB interface becomes an entity with the USB vendor, product and
-// serial number the device declares, named "<product> (COMn)" as Windows names a serial port.
+// the program makes, Win32_PnPEntity instances, for the serial ports the program can open: each
+// COMn in the current folder, a link to a serial device (Mono's SerialPort opens the port name as
+// a path). A port on a USB device gets the vendor, product and serial number the device declares
+// in Linux's sysfs; a port whose maker declares them in a file COMn.usb beside the link
+// ("vendor product serial name", as the meter's stand-in does for its pseudo-terminal) gets those.
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Text.RegularExpressions;
 
 namespace System.Management
 {
@@ -22,39 +27,42 @@ namespace System.Management
             List<ManagementObject> list = new List<ManagementObject>();
             if (className == "Win32_PnPEntity")
             {
-                int com = 1;
-                foreach (string[] device in SerialDevices())
+                foreach (string port in Directory.GetFiles(".", "COM*"))
                 {
-                    string id = "USB\\VID_" + device[0].ToUpperInvariant() + "&PID_" + device[1].ToUpperInvariant() + "\\" + device[3];
-                    list.Add(new ManagementObject(device[2] + " (COM" + com++ + ")", id));
+                    string name = Path.GetFileName(port);
+                    string[] usb = Regex.IsMatch(name, @"^COM\d+$") ? Descriptor(port) : null;
+                    if (usb == null) continue;
+                    string id = "USB\\VID_" + usb[0].ToUpperInvariant() + "&PID_" + usb[1].ToUpperInvariant() + "\\" + usb[2];
+                    list.Add(new ManagementObject(usb[3] + " (" + name + ")", id));
                 }
             }
             return new ManagementObjectCollection(list);
         }
 
-        /// <summary>
-        /// vendor, product, product name and serial number of each USB serial device, in tty name order.
-        /// </summary>
-        private static IEnumerable<string[]> SerialDevices()
+        [DllImport("libc", SetLastError = true)]
+        private static extern int readlink(string path, StringBuilder buffer, int size);
+
+        /// <summary>vendor, product, serial number and product name of the device behind a port.</summary>
+        private static string[] Descriptor(string port)
         {
-            const string root = "/sys/class/tty";
-            if (!Directory.Exists(root)) yield break;
-            string[] ttys = Directory.GetDirectories(root);
-            Array.Sort(ttys, StringComparer.Ordinal);
-            foreach (string tty in ttys)
+            if (File.Exists(port + ".usb"))
             {
-                string dir = Path.Combine(tty, "device");
-                if (!Directory.Exists(dir)) continue;
-                // The tty's device is a USB interface (or a port below it); the USB device that
-                // declares idVendor is one or two levels up.
-                DirectoryInfo usb = new DirectoryInfo(dir);
-                for (int i = 0; i < 3 && usb != null && !File.Exists(Path.Combine(usb.FullName, "idVendor")); i++)
-                {
-                    usb = usb.Parent;
-                }
-                if (usb == null || !File.Exists(Path.Combine(usb.FullName, "idVendor"))) continue;
-                yield return new string[] { Read(usb, "idVendor"), Read(usb, "idProduct"), Read(usb, "product"), Read(usb, "serial") };
+                string[] declared = File.ReadAllText(port + ".usb").Trim().Split(new[] { ' ' }, 4);
+                return declared.Length == 4 ? declared : null;
             }
+            StringBuilder target = new StringBuilder(256);
+            int n = readlink(port, target, target.Capacity);
+            if (n <= 0) return null;
+            // The tty's device is a USB interface; the USB device that declares idVendor is one
+            // or two levels up.
+            string dir = Path.Combine("/sys/class/tty", Path.GetFileName(target.ToString(0, n)), "device");
+            DirectoryInfo usb = Directory.Exists(dir) ? new DirectoryInfo(dir) : null;
+            for (int i = 0; i < 3 && usb != null && !File.Exists(Path.Combine(usb.FullName, "idVendor")); i++)
+            {
+                usb = usb.Parent;
+            }
+            if (usb == null || !File.Exists(Path.Combine(usb.FullName, "idVendor"))) return null;
+            return new[] { Read(usb, "idVendor"), Read(usb, "idProduct"), Read(usb, "serial"), Read(usb, "product") };
         }
 
         private static string Read(DirectoryInfo dir, string name)

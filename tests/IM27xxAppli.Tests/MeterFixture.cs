@@ -20,11 +20,20 @@ namespace IM27xxAppli.Tests
         readonly Server server;
         readonly System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
 
-        public MeterFixture(string model)
+        public readonly SerialLine Serial;
+
+        /// <param name="serialPort">with a name such as COM9, the meter also serves a serial line
+        /// linked under that name in the current folder, where the program looks for ports</param>
+        public MeterFixture(string model, string serialPort = null)
         {
             Meter = new Meter(model, FreePort());
             server = new Server(Meter, IPAddress.Loopback);
             server.Start();
+            if (serialPort != null)
+            {
+                Serial = new SerialLine(Meter, serialPort);
+                Serial.Start();
+            }
             // As under Application.Run, what the program posts back to the UI runs on this thread.
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             // A timer of its own answers message boxes, also while a test runs inside another timer.
@@ -163,6 +172,7 @@ namespace IM27xxAppli.Tests
             Screen.Close();
             Screen.Dispose();
             server.Stop();
+            if (Serial != null) Serial.Remove();
         }
     }
 }

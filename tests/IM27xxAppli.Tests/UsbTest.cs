@@ -1,0 +1,56 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static IM27xxAppli.Tests.MeterFixture;
+
+namespace IM27xxAppli.Tests
+{
+    public class UsbTest
+    {
+        [Fact]
+        public void TheMetersUsbPortIsListedAndTheProgramWorksOverIt()
+        {
+            using (MeterFixture fx = new MeterFixture("IM2706", "COM9"))
+            {
+                Assert.True(fx.Screen.radioButtonUSB.Enabled);
+                Assert.Equal("IM2706 (COM9)  [ Serial No.000001 ]", fx.Screen.comboBoxUSBport.Text);
+                fx.Screen.radioButtonUSB.Checked = true;
+                fx.OnMainScreen(m =>
+                {
+                    m.comboBoxMeasFormat.SelectedIndex = 0;
+                    Field<RadioButton>(m, "radioButtonSpeedSLOW").Checked = true;
+                    Assert.Equal("SLOW", fx.Meter.Get("SPEE"));
+                    m.buttonTrigger.PerformClick();
+                    Assert.Equal("1.00000E-09", Field<Label>(m.ctrl_AC_CH1, "labelPara1").Text);
+                });
+                Assert.Equal(Communication.COMMTYPE.USB, fx.Screen.GetCommtype());
+                Assert.Empty(fx.Boxes);
+            }
+        }
+
+        [Fact]
+        public void PortsAreMatchedByVendorAndOpenedByTheirComName()
+        {
+            using (MeterFixture fx = new MeterFixture("IM2704", "COM8"))
+            {
+                // Another vendor's adapter on COM7 is left out.
+                System.IO.File.WriteAllText("COM7", "");
+                System.IO.File.WriteAllText("COM7.usb", "0403 6001 FT1 Other serial adapter");
+                try
+                {
+                    COM com = new COM();
+                    Assert.Equal(2, com.GetDeviceNames_ALL().Count(p => p.Contains("(COM8)") || p.Contains("(COM7)")));
+                    string port = com.GetDeviceNames_Vendor("108F").Single();
+                    Assert.Equal("IM2704 (COM8)  [ Serial No.000001 ]", port);
+                    Assert.Equal("COM8", com.GetPortNumber(port));
+                    Assert.Equal("COM12", com.GetPortNumber("USB Serial Device (COM12)"));
+                }
+                finally
+                {
+                    System.IO.File.Delete("COM7");
+                    System.IO.File.Delete("COM7.usb");
+                }
+            }
+        }
+    }
+}
