@@ -1,4 +1,3 @@
-using Csv;
 using StringExtensions;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Communication;
-using FFTAlgorithm;
 using FourierCSharp;
 using IM27xxAppli.Properties;
 using System;
@@ -14,8 +13,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using static IM27xxAppli.Command;
 using static System.Convert;
-using static IM27xxAppli.StringExtensions.StringExtensions;
-using static IM27xxAppli.StringExtensions.TryParse;
+using static StringExtensions.StringExtensions;
+using static StringExtensions.TryParse;
 
 namespace IM27xxAppli
 {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-using static IM27xxAppli.StringExtensions.StringExtensions;
+using static StringExtensions.StringExtensions;
 
 namespace IM27xxAppli
 {

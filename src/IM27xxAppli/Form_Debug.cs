@@ -537,6 +537,7 @@ namespace IM27xxAppli
             InitializeComponent();
             debug = new Debug(this);
             this.mainForm = mainForm;
+            this.setting = mainForm.setting;
         }
 
         private void Form_Debug_Load(object sender, EventArgs e)

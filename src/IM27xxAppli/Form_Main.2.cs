@@ -672,7 +672,9 @@ namespace IM27xxAppli
         /// <param name="e"></param>
         private void debugWindowToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            return;
+            // Form_Debug's FormClosing enables the menu item again.
+            debugWindowToolStripMenuItem.Enabled = false;
+            new Form_Debug(this).Show(this);
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace IM27xxAppli
         TRIG trig = TRIG.INT;
 
         //可変機能
-        Setting setting;//モデル毎の設定変数を継承させる
+        internal Setting setting;//モデル毎の設定変数を継承させる
         ADJUSTMODEDISP adjustModeDisp; //検出／オプション
         ADJUSTMODE adjustMode;         //OPEN/SHORT/LOAD
 

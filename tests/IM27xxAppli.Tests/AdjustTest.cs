@@ -7,13 +7,10 @@ namespace IM27xxAppli.Tests
 {
     public class AdjustTest
     {
-        static void Click(Control c, string button) { Field<Button>(c, button).PerformClick(); }
-
         /// <summary>Opens the ADJ tab and chooses one of its six panels in the list.</summary>
         static void Show(Form_Main m, ADJUSTMODEDISP panel)
         {
-            Field<TabControl>(m, "tabControlSetting").SelectedTab = Field<TabPage>(m, "tabPageADJ");
-            Field<ListBox>(m, "listBoxADJType").SelectedIndex = (int)panel;
+            Field<ListBox>(Tab(m, "tabPageADJ"), "listBoxADJType").SelectedIndex = (int)panel;
             Application.DoEvents();
         }
 

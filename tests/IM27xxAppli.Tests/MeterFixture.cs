@@ -147,6 +147,16 @@ namespace IM27xxAppli.Tests
             if (failure != null) throw new Exception(failure.Message, failure);
         }
 
+        /// <summary>Opens a tab of the form's tabControlSetting, so that its buttons can be clicked.</summary>
+        public static T Tab<T>(T form, string page) where T : Form
+        {
+            Field<TabControl>(form, "tabControlSetting").SelectedTab = Field<TabPage>(form, page);
+            Application.DoEvents();
+            return form;
+        }
+
+        public static void Click(Control c, string button) { Field<Button>(c, button).PerformClick(); }
+
         /// <summary>Pumps the UI until done() holds, for at most ms milliseconds.</summary>
         public static bool Pump(Func<bool> done, int ms = 5000)
         {

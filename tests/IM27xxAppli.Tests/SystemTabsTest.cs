@@ -7,16 +7,7 @@ namespace IM27xxAppli.Tests
 {
     public class SystemTabsTest
     {
-        static void Click(Control c, string button) { Field<Button>(c, button).PerformClick(); }
         static DataGridView Grid(Form_Main m) { return Field<DataGridView>(m, "dataGridViewPanel"); }
-
-        /// <summary>Opens a tab, so that its buttons can be clicked.</summary>
-        static Form_Main Tab(Form_Main m, string page)
-        {
-            Field<TabControl>(m, "tabControlSetting").SelectedTab = Field<TabPage>(m, page);
-            Application.DoEvents();
-            return m;
-        }
 
         [Fact]
         public void PanelSaveLoadAndClear()
