@@ -13,6 +13,8 @@ namespace IM27xxAppli.Tests
         /// <summary>Opens the debug window from the menu, runs body on it and closes it.</summary>
         static void OnDebugWindow(Form_Main m, System.Action<Form_Debug> body)
         {
+            // Files go to a folder chosen before; the default, the program's folder, is not the tests'.
+            Properties.Settings.Default.outputPath = Path.GetTempPath();
             ToolStripMenuItem item = Field<ToolStripMenuItem>(m, "debugWindowToolStripMenuItem");
             item.PerformClick();
             Form_Debug debug = Application.OpenForms.OfType<Form_Debug>().Single();
