@@ -19,7 +19,7 @@ namespace IM27xxAppli
     /// </summary>
     static class MeasDataGetSet
     {
-        public static readonly string[] StrItemType = { "Z", "Y", "PH", "CS", "CP", "D", "LS", "LP", "Q", "RS", "G", "RP", "X", "B", "V", "I" };
+        public static readonly string[] StrItemType = System.Enum.GetNames(typeof(ITEMTYPE));
         public static readonly string[] ParaUnit = { "Ω", "S", "°", "F", "F", "", "H", "H", "", "Ω", "S", "Ω", "Ω", "S", "V", "A" };
 
         public static string[] ParaCH1 = NewPara();

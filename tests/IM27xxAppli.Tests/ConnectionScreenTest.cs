@@ -1,16 +1,12 @@
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static IM27xxAppli.Tests.MeterFixture;
 
 namespace IM27xxAppli.Tests
 {
     public class ConnectionScreenTest
     {
-        private static T Field<T>(object form, string name) where T : class
-        {
-            return form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(form) as T;
-        }
-
         [Fact]
         public void OpensWithSavedAddressAndFallsBackToLanWithoutUsbMeter()
         {
