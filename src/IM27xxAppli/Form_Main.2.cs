@@ -786,10 +786,9 @@ namespace IM27xxAppli
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             int prev_val = 0;
-            // Unlike the cable handler, this one does not re-arm flag_SettingChang on a skipped
-            // event; it is left for another path to reset.
             if (!this.CanFocus || !flag_SettingChang)
             {
+                flag_SettingChang = true;
                 return;
             }
 

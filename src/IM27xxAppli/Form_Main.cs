@@ -259,6 +259,8 @@ namespace IM27xxAppli
         {
             InitializeComponent();
             this.Shown += (sender, e) => shown = true;
+            // Under Mono the log keeps the colour of its lines only once its handle exists.
+            _ = richTextBoxSendLog.Handle;
 
             timer = new Timer(this);
 

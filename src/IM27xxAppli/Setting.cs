@@ -124,7 +124,7 @@ namespace IM27xxAppli
 			settingSets.Add(SettingSetSPEED);
 
 			// SETTING.TRIGDELAY_STATE
-			SettingSetTRIGDELAY_STATE = new SettingSet(SETTING.TRIGDELAY_STATE, paramStr, this, Command.TrigDelay,
+			SettingSetTRIGDELAY_STATE = new SettingSet(SETTING.TRIGDELAY_STATE, paramStr, this, Command.TrigDelay_State,
 														mainForm.changeTrigDelay_State, null, null);
 			settingSets.Add(SettingSetTRIGDELAY_STATE);
 

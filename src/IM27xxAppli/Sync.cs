@@ -251,9 +251,11 @@ namespace IM27xxAppli
                             /* C.Check Value */
                             SyncCCheckValue(CH.CH1);
 
-                            if (!IsNotContinueSync(SyncTrigsync.Sync(CH.CH1))
+                            if (!IsNotContinueSync(SyncTrigsyncState.Sync(CH.CH1))
+                                && !IsNotContinueSync(SyncTrigsync.Sync(CH.CH1))
                                 && !IsNotContinueSync(SyncTrigsyncAuto.Sync(CH.CH1))
                                 && !IsNotContinueSync(SyncTrigsyncTotal.Sync(CH.CH1))
+                                && !IsNotContinueSync(SyncTrigDelayState.Sync(CH.CH1))
                                 && !IsNotContinueSync(SyncTrigDelay.Sync(CH.CH1)) //2704はここ!!
                                 && !IsNotContinueSync(SyncCircuit.Sync(CH.CH1)) 
                                 && !IsNotContinueSync(SyncCircuit_AUTO.Sync(CH.CH1)) 

@@ -88,7 +88,7 @@ namespace IM27xxAppli
             this.settingData.Get(SETTING.CIRCUIT_AUTO, ref circuitAuto);
             this.settingData.Get(SETTING.WAVE, ref wave);
             this.settingData.Get(SETTING.TRIGDELAY, ref trigdelay);
-            this.settingData.Get(SETTING.TRIGSYNC, ref triggerSource);
+            this.settingData.Get(SETTING.TRIGSYNC, ref trigsyncTotal);
             this.settingData.Get(SETTING.TRIGSYNCAUTO, ref trigsyncAuto);
             this.settingData.Get(SETTING.TRIGSOURCE, ref triggerSource);
             // PECULIAR2 is read with the int overload, so it reports a value only if the key is in

@@ -8,6 +8,8 @@
 using System;
 using System.Globalization;
 using System.Net;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 namespace MeterStandIn
 {
@@ -43,6 +45,9 @@ namespace MeterStandIn
             {
                 SerialLine serialLine = new SerialLine(meter, args[serial + 1]);
                 serialLine.Start();
+                // The port goes with the meter: on Ctrl+C, on the end of the process, and on SIGTERM.
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => serialLine.Remove();
+                new System.Threading.Thread(() => { new UnixSignal(Signum.SIGTERM).WaitOne(); Environment.Exit(0); }) { IsBackground = true }.Start();
                 Console.WriteLine("serving the serial port " + serialLine.Link);
             }
             string line;

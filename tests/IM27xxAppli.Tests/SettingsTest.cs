@@ -96,6 +96,56 @@ namespace IM27xxAppli.Tests
         }
 
         [Fact]
+        public void AfterARefusedPanelLoadTypeTheNextChangeIsSent()
+        {
+            using (MeterFixture fx = new MeterFixture("IM2704"))
+            {
+                fx.Meter.Refused.Add("SYST:PAN:LOAD:TYPE");
+                fx.OnMainScreen(m =>
+                {
+                    ComboBox type = Field<ComboBox>(m, "comboBoxPanelLoadType");
+                    type.SelectedIndex = 1;
+                    Assert.Equal(0, type.SelectedIndex);
+                    fx.Meter.Refused.Clear();
+                    type.SelectedIndex = 2;
+                    Assert.Equal("HARDWARE", fx.Meter.Get("SYST:PAN:LOAD:TYPE"));
+                });
+                Assert.Equal(Properties.Resources.ChangeErr, fx.Boxes.Single());
+            }
+        }
+
+        [Theory]
+        [InlineData("IM2704")]
+        [InlineData("IM2706")]
+        public void TriggerDelayAndSyncStatesAreReadBackOnConnect(string model)
+        {
+            using (MeterFixture fx = new MeterFixture(model))
+            {
+                fx.Meter.Set("TRIG:DEL:STAT", "ON", 0);
+                fx.Meter.Set("FACT:SSO", "ON", 0);
+                fx.OnMainScreen(m =>
+                {
+                    Assert.True(Field<RadioButton>(m, "radioButtonTrigdelayON").Checked);
+                    Assert.True(m.radioButtonTrigsyncON.Checked);
+                });
+            }
+        }
+
+        [Fact]
+        public void CtrlCOnIm2706CopiesTheSyncDelay()
+        {
+            using (MeterFixture fx = new MeterFixture("IM2706"))
+            {
+                fx.Meter.Set("TRIG:SYNC:DEL", "72", 0);
+                fx.OnMainScreen(m =>
+                {
+                    MethodKey(m, Keys.Control | Keys.C);
+                    Assert.Contains(",Trigsync:72,", Clipboard.GetText());
+                });
+            }
+        }
+
+        [Fact]
         public void CtrlCCopiesTheSettingsAndCtrlVAppliesThem()
         {
             using (MeterFixture fx = new MeterFixture("IM2704"))
