@@ -912,7 +912,6 @@ namespace IM27xxAppli
 
 
             int currentIndex = 0;//現Index
-            int currentRange = 0;
             while (Flag_start)
             {
 
@@ -953,7 +952,7 @@ namespace IM27xxAppli
 
 
                 //レンジダウン
-                if (!setting.SettingChange(SETTING.RANGE, currentRange.ToString(), CH.CH1))
+                if (!setting.SettingChange(SETTING.RANGE, Table[currentIndex][2], CH.CH1))
                 {
                     MessageBox.Show("レンジの記載が間違っています。試験を終了します。\n該当：" + Table[currentIndex][2]);
                     debug.CloseStream();
@@ -961,7 +960,7 @@ namespace IM27xxAppli
                 }
 
                 //レンジ変更
-                if (!setting.SettingChange(SETTING.RANGE, currentRange.ToString(), CH.CH1))
+                if (!setting.SettingChange(SETTING.RANGE, Table[currentIndex][2], CH.CH1))
                 {
                     MessageBox.Show("レンジの記載が間違っています。試験を終了します。\n該当：" + Table[currentIndex][2]);
                     debug.CloseStream();
@@ -1198,6 +1197,7 @@ namespace IM27xxAppli
                 return;
             }
             mainForm.debugWindowToolStripMenuItem.Enabled = true;
+            mainForm.debugForm = null;
             this._list_FactTrace_data.Clear();
             this.Dgv_factTrace.Dispose();
         }

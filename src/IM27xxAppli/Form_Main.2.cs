@@ -674,7 +674,8 @@ namespace IM27xxAppli
         {
             // Form_Debug's FormClosing enables the menu item again.
             debugWindowToolStripMenuItem.Enabled = false;
-            new Form_Debug(this).Show(this);
+            debugForm = new Form_Debug(this);
+            debugForm.Show(this);
         }
 
         /// <summary>

@@ -892,6 +892,7 @@ namespace IM27xxAppli
             TimeDrawing(sw.ElapsedMilliseconds);
 
             MeasurementDrawing();
+            FactTrace();
 
             //if Output == ON, sync start.
             if (this.radioButtonOutputON.Checked)
@@ -1004,6 +1005,7 @@ namespace IM27xxAppli
 
             this.buttonPanelClear.Enabled = enabled;
             this.buttonGetError.Enabled = enabled;
+            if (debugForm != null) debugForm.button_facttrace_clear_Enable(enabled);
         }
         private void Uncheck_radioButtonOutputOn()
         {

@@ -34,6 +34,7 @@ namespace IM27xxAppli
 
         //可変機能
         internal Setting setting;//モデル毎の設定変数を継承させる
+        internal Form_Debug debugForm;  // the debug window this screen opened, while it is open
         ADJUSTMODEDISP adjustModeDisp; //検出／オプション
         ADJUSTMODE adjustMode;         //OPEN/SHORT/LOAD
 
@@ -609,6 +610,18 @@ namespace IM27xxAppli
             // The output-state sync is always requested for CH1 only.
             flag_MeasValueUpdate = false;
             setting.SyncStart(SYNCTYPE.OUTPUT, CH.CH1, ADJUSTMODE.OPEN);
+        }
+
+        /// <summary>
+        /// While the debug window this screen opened is open, each reading also feeds its fact
+        /// trace: the trace is read here, on the reading's thread, and drawn on the window's.
+        /// </summary>
+        public void FactTrace()
+        {
+            Form_Debug debug = debugForm;
+            if (debug == null || !Command.GetDebugFactTrace(out string trace)) return;
+            debug.SetFactTrace(trace);
+            debug.BeginInvoke((Action)debug.FactTraceDrawing);
         }
 
         public void MeasurementDrawing()

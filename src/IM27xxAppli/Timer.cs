@@ -99,6 +99,8 @@ namespace IM27xxAppli
 
                         mainForm.contactRes(mainForm.EnableCH);
 
+                        mainForm.FactTrace();
+
                         progress.Report(sw2.ElapsedMilliseconds);
                     }
                 }

@@ -1,7 +1,8 @@
 // Stand-in for the Windows Forms chart control (System.Windows.Forms.DataVisualization.Charting),
 // which Mono ships without an implementation (adding a series throws NotImplementedException). It
 // has only the members the program uses and draws each series as a line over the first chart
-// area, with the axis limits, a logarithmic Y axis and the titles it is given.
+// area, with the axis limits, a logarithmic Y axis and the titles it is given, and redraws itself
+// when its series, points, areas or titles change.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -23,6 +24,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             DoubleBuffered = true;
             BackColor = Color.White;
+            Series.Changed = ChartAreas.Changed = Titles.Changed = Invalidate;
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -60,18 +62,33 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class SeriesCollection : Collection<Series>
+    /// <summary>A collection that tells its chart when an item is added, replaced or removed.</summary>
+    public class ChartCollection<T> : Collection<T>
     {
+        internal Action Changed = () => { };
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Changed(); }
+        protected override void SetItem(int index, T item) { base.SetItem(index, item); Changed(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Changed(); }
+        protected override void ClearItems() { base.ClearItems(); Changed(); }
+    }
+
+    public class SeriesCollection : ChartCollection<Series>
+    {
+        protected override void InsertItem(int index, Series item)
+        {
+            item.Points.Changed = () => Changed();
+            base.InsertItem(index, item);
+        }
         public Series this[string name] { get { return this.First(s => s.Name == name); } }
         public Series Add(string name) { Series s = new Series(name); Add(s); return s; }
     }
 
-    public class ChartAreaCollection : Collection<ChartArea>
+    public class ChartAreaCollection : ChartCollection<ChartArea>
     {
         public ChartArea Add(string name) { ChartArea a = new ChartArea(name); Add(a); return a; }
     }
 
-    public class TitleCollection : Collection<Title>
+    public class TitleCollection : ChartCollection<Title>
     {
         public Title Add(string text) { Title t = new Title { Text = text }; Add(t); return t; }
     }
@@ -101,7 +118,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public double[] YValues { get; set; } = new double[1];
     }
 
-    public class DataPointCollection : Collection<DataPoint>
+    public class DataPointCollection : ChartCollection<DataPoint>
     {
         public int AddXY(object xValue, params object[] yValue)
         {

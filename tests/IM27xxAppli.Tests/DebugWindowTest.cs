@@ -79,18 +79,13 @@ namespace IM27xxAppli.Tests
         [Fact]
         public void TheVariationTableIsReadFromAnXlsxDroppedOnTheTab()
         {
-            string path = Path.Combine(Path.GetTempPath(), "variation.xlsx");
-            WriteXlsx(path, new[] { new[] { "No", "Speed", "", "", "Freq", "Range", "Range2", "Level" },
-                                    new[] { "1", "FAST", "", "", "1000", "3", "4", "1.0" },
-                                    new[] { "2", "SLOW", "", "", "1000000", "5", "6", "0.5" } });
+            string path = VariationTable();
             using (MeterFixture fx = new MeterFixture("IM2706"))
             {
                 fx.OnMainScreen(m => OnDebugWindow(m, d =>
                 {
-                    TabPage page = Field<TabPage>(d, "tabPageDebug5");
-                    Assert.True(page.AllowDrop);
-                    DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
-                    typeof(Form_Debug).GetMethod("tabPageDebug5_DragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(d, new object[] { page, drop });
+                    Assert.True(Field<TabPage>(d, "tabPageDebug5").AllowDrop);
+                    DropTable(d, path);
                     Assert.True(Pump(() => fx.Boxes.Count == 0, 300));
                     DataGridView grid = Field<DataGridView>(d, "dataGridView2");
                     Assert.Equal("1000", grid.Rows[0].Cells[1].Value);
@@ -102,6 +97,55 @@ namespace IM27xxAppli.Tests
                 Assert.Empty(fx.Boxes);
             }
             File.Delete(path);
+        }
+
+        [Fact]
+        public void TheVariationTestSetsEachRowsRange()
+        {
+            string path = VariationTable();
+            using (MeterFixture fx = new MeterFixture("IM2706"))
+            {
+                fx.OnMainScreen(m => OnDebugWindow(m, d =>
+                {
+                    DropTable(Tab(d, "tabPageDebug5"), path);
+                    Field<NumericUpDown>(d, "numericUpDownDebug5Num").Value = 1;
+                    Field<TextBox>(d, "textBoxDebug5Command").Text = "FREQ?";
+                    Field<Button>(d, "buttonDebug5Start").PerformClick();
+                }));
+                Assert.Equal("試験終了しました", fx.Boxes.Last());
+                Assert.Equal(new[] { "RANG 4", "RANG 4", "RANG 4", "RANG 4", "RANG 6", "RANG 6", "RANG 6", "RANG 6" }, fx.Meter.Log.Where(l => l.StartsWith("RANG ")));
+            }
+            File.Delete(path);
+        }
+
+        /// <summary>Two speeds and two rows of frequency, range, range 2 and level (the DUT).</summary>
+        static string VariationTable()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "variation.xlsx");
+            WriteXlsx(path, new[] { new[] { "No", "Speed", "", "", "Freq", "Range", "Range2", "Level" },
+                                    new[] { "1", "FAST", "", "", "1000", "3", "4", "1.0" },
+                                    new[] { "2", "SLOW", "", "", "1000000", "5", "6", "0.5" } });
+            return path;
+        }
+
+        [Fact]
+        public void EachReadingOfTheMainScreenFeedsTheFactTrace()
+        {
+            using (MeterFixture fx = new MeterFixture("IM2706"))
+            {
+                fx.OnMainScreen(m => OnDebugWindow(m, d =>
+                {
+                    m.buttonTrigger.PerformClick();
+                    Assert.True(Pump(() => Field<Label>(d, "label113").Text == "データ数：1"));
+                    Assert.Equal("0", Field<TextBox>(d, "Txbx_factTrace_status_ch1").Text);
+                }));
+            }
+        }
+
+        static void DropTable(Form_Debug d, string path)
+        {
+            DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+            typeof(Form_Debug).GetMethod("tabPageDebug5_DragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(d, new object[] { Field<TabPage>(d, "tabPageDebug5"), drop });
         }
 
         /// <summary>A one-sheet workbook of inline strings, as Excel stores it.</summary>
