@@ -80,6 +80,10 @@ namespace IM27xxAppli
                 Update form_update = new Update();
                 form_update.Execution(false);
                 while (form_update.Flag_Setup){  System.Windows.Forms.Application.DoEvents();}
+                // Under Mono, an Application.Exit made while this form loads (the update's setup
+                // started) closes the forms but the quit it posts to the closed form is lost, so
+                // the message loop runs on with no window; as on Windows, the program ends here.
+                if (IsDisposed) Environment.Exit(0);
             }
         }
 

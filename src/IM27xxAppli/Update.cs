@@ -54,9 +54,10 @@ namespace IM27xxAppli
         private const string FileVersionRemote = "version.json";
         private const string FileVersionLocal = "version.json";
 
-        private const string UriLatestSetupRoot = @"https://app.update-server.example/appli_pc/IM2704APP/";
-        private const string UriLatestSetup = @"https://app.update-server.example/appli_pc/IM2704APP/version.json";
-        private const string UriCheckInternet = "https://apptest.update-server.example";
+        // The update server's addresses come from the settings, so that a run can point them elsewhere.
+        private static string UriLatestSetupRoot { get { return Properties.Settings.Default.UriLatestSetupRoot; } }
+        private static string UriLatestSetup { get { return Properties.Settings.Default.UriLatestSetup; } }
+        private static string UriCheckInternet { get { return Properties.Settings.Default.UriCheckInternet; } }
 
         public bool Flag_Setup;
         

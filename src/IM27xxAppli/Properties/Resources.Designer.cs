@@ -728,7 +728,7 @@ namespace IM27xxAppli.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Latest version %provide%{#NEWLINE#}is available for download:.
+        ///   Looks up a localized string similar to Latest version {0}\nis available for download:.
         /// </summary>
         internal static string MsgUpdateLatestVersionAvailable {
             get {

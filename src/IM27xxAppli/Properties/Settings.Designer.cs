@@ -156,5 +156,41 @@ namespace IM27xxAppli.Properties {
                 this["VersionCheck"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://apptest.update-server.example")]
+        public string UriCheckInternet {
+            get {
+                return ((string)(this["UriCheckInternet"]));
+            }
+            set {
+                this["UriCheckInternet"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://app.update-server.example/appli_pc/IM2704APP/")]
+        public string UriLatestSetupRoot {
+            get {
+                return ((string)(this["UriLatestSetupRoot"]));
+            }
+            set {
+                this["UriLatestSetupRoot"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://app.update-server.example/appli_pc/IM2704APP/version.json")]
+        public string UriLatestSetup {
+            get {
+                return ((string)(this["UriLatestSetup"]));
+            }
+            set {
+                this["UriLatestSetup"] = value;
+            }
+        }
     }
 }
