@@ -96,7 +96,8 @@ namespace IM27xxAppli
             if (ChkBx_DrawDataGrid.Checked)
             {
                 // The grid is bound only while the checkbox is on. Turning it off leaves the
-                // previous binding in place.
+                // previous binding in place. A list tells the grid of no new item, so it is bound anew.
+                Dgv_factTrace.DataSource = null;
                 Dgv_factTrace.DataSource = _list_FactTrace_data;
             }
         }

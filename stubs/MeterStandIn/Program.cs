@@ -45,9 +45,10 @@ namespace MeterStandIn
             {
                 SerialLine serialLine = new SerialLine(meter, args[serial + 1]);
                 serialLine.Start();
-                // The port goes with the meter: on Ctrl+C, on the end of the process, and on SIGTERM.
+                // The port goes with the meter: on the end of the process, on SIGTERM and on Ctrl+C (SIGINT,
+                // which Mono handles itself only when standard input is a terminal).
                 AppDomain.CurrentDomain.ProcessExit += (sender, e) => serialLine.Remove();
-                new System.Threading.Thread(() => { new UnixSignal(Signum.SIGTERM).WaitOne(); Environment.Exit(0); }) { IsBackground = true }.Start();
+                new System.Threading.Thread(() => { UnixSignal.WaitAny(new[] { new UnixSignal(Signum.SIGTERM), new UnixSignal(Signum.SIGINT) }); Environment.Exit(0); }) { IsBackground = true }.Start();
                 Console.WriteLine("serving the serial port " + serialLine.Link);
             }
             string line;

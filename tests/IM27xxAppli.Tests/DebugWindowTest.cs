@@ -135,9 +135,13 @@ namespace IM27xxAppli.Tests
             {
                 fx.OnMainScreen(m => OnDebugWindow(m, d =>
                 {
+                    Field<CheckBox>(d, "ChkBx_DrawDataGrid").Checked = true;
                     m.buttonTrigger.PerformClick();
                     Assert.True(Pump(() => Field<Label>(d, "label113").Text == "データ数：1"));
                     Assert.Equal("0", Field<TextBox>(d, "Txbx_factTrace_status_ch1").Text);
+                    m.buttonTrigger.PerformClick();
+                    Assert.True(Pump(() => Field<Label>(d, "label113").Text == "データ数：2"));
+                    Assert.Equal(2, Field<DataGridView>(d, "Dgv_factTrace").Rows.Count);
                 }));
             }
         }
