@@ -152,7 +152,12 @@ namespace Communication
         {
             bool retVal = false;
 
-            // A new interface object is created on every open and replaces any earlier one.
+            // A new interface object is created on every open and replaces any earlier one, which
+            // is closed first.
+            if (intf != null)
+            {
+                intf.CloseInterface();
+            }
             switch (selectedCommtype)
             {
                 case COMMTYPE.USB:
@@ -174,6 +179,10 @@ namespace Communication
                 retVal = Initialise();
             }
             errorMsg = intf.ErrMsg;
+            if (retVal == false)
+            {
+                intf.CloseInterface();
+            }
             return retVal;
         }
 

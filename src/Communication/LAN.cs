@@ -54,12 +54,14 @@ namespace Communication
                     else
                     {
                         errMsg = "Connection timeout";
+                        LanSocket.Close();
                     }
                 }
             }
             catch (Exception ex)
             {
                 errMsg = ex.Message;
+                LanSocket?.Close();
             }
 
             return retVal;
@@ -194,18 +196,21 @@ namespace Communication
                 // ReceiveMsg. A sampNum of 0 or less returns true with an empty buffer.
                 while (cnt < sampNum)
                 {
-                    // Read blocks until a byte arrives, so the elapsed time is checked only after
-                    // each byte.
-                    LanSocket.GetStream().Read(buffer, 0, READ_SIZE);
-                    for (int i = 0; i < READ_SIZE; i++)
+                    // Only bytes that have arrived are read, so the elapsed time is checked on
+                    // every pass: a reply that stops short, or a closed connection, times out.
+                    if (LanSocket.GetStream().DataAvailable)
                     {
-                        if (Convert.ToChar(buffer[i]) == '\n')
+                        LanSocket.GetStream().Read(buffer, 0, READ_SIZE);
+                        for (int i = 0; i < READ_SIZE; i++)
                         {
-                            cnt++;
-                        }
-                        else
-                        {
-                            msgBuf += (Convert.ToChar(buffer[i])).ToString();
+                            if (Convert.ToChar(buffer[i]) == '\n')
+                            {
+                                cnt++;
+                            }
+                            else
+                            {
+                                msgBuf += (Convert.ToChar(buffer[i])).ToString();
+                            }
                         }
                     }
                     if (sw.ElapsedMilliseconds > timeout)

@@ -175,13 +175,14 @@ namespace Communication
                 msgBuf = "";
 
                 Flag_ReceveCancel = false;
+                // ReadLine waits no longer than the timeout for a line that does not come.
+                serialPort.ReadTimeout = (int)timeout;
                 sw.Start();
                 // A sampNum of 0 or less returns true with an empty buffer.
                 while (cnt < sampNum)
                 {
                     // ReadLine strips the '\n' but keeps any '\r', and lines are joined with no
-                    // separator. It blocks up to ReadTimeout, which is infinite by default, so the
-                    // elapsed-time check runs only between lines.
+                    // separator. The elapsed-time check runs between lines.
                     msgBuf += serialPort.ReadLine();
                     cnt++;
                     if (sw.ElapsedMilliseconds > timeout)

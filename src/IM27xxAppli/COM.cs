@@ -16,9 +16,10 @@ namespace IM27xxAppli
         {
             ArrayList deviceNames = new ArrayList();
             Regex regex1 = new Regex("BRILAVEL");
-            ManagementClass mcPnPEntity = new ManagementClass("Win32_PnPEntity");
-            ManagementObjectCollection manageObjCol = mcPnPEntity.GetInstances();
+            using (ManagementClass mcPnPEntity = new ManagementClass("Win32_PnPEntity"))
+            using (ManagementObjectCollection manageObjCol = mcPnPEntity.GetInstances())
             foreach (ManagementObject manageObj in manageObjCol)
+            using (manageObj)
             {
                 object caption = manageObj.GetPropertyValue("Name");
                 object pnpDevId = manageObj.GetPropertyValue("PNPDeviceID");
@@ -63,9 +64,10 @@ namespace IM27xxAppli
             ArrayList deviceNames = new ArrayList();
             // Matches "COM" anywhere in the name, not only in a port suffix.
             Regex regex1 = new Regex("COM");
-            ManagementClass mcPnPEntity = new ManagementClass("Win32_PnPEntity");
-            ManagementObjectCollection manageObjCol = mcPnPEntity.GetInstances();
+            using (ManagementClass mcPnPEntity = new ManagementClass("Win32_PnPEntity"))
+            using (ManagementObjectCollection manageObjCol = mcPnPEntity.GetInstances())
             foreach (ManagementObject manageObj in manageObjCol)
+            using (manageObj)
             {
                 object caption = manageObj.GetPropertyValue("Name");
                 if (caption != null)
@@ -100,9 +102,10 @@ namespace IM27xxAppli
             // vendor is a regular expression, so characters such as '.' or '\' keep their pattern
             // meaning. It is matched against DeviceID rather than Name.
             Regex regex1 = new Regex(vendor);
-            ManagementClass mcPnPEntity = new ManagementClass("Win32_PnPEntity");
-            ManagementObjectCollection manageObjCol = mcPnPEntity.GetInstances();
+            using (ManagementClass mcPnPEntity = new ManagementClass("Win32_PnPEntity"))
+            using (ManagementObjectCollection manageObjCol = mcPnPEntity.GetInstances())
             foreach (ManagementObject manageObj in manageObjCol)
+            using (manageObj)
             {
                 object caption = manageObj.GetPropertyValue("Name");
                 object deviceId = manageObj.GetPropertyValue("DeviceID");

@@ -25,8 +25,8 @@ namespace IM27xxAppli
         public string gOutputName;
         private Form_Debug debugForm;
 
-        private Microsoft.Office.Interop.Excel.Application ExcelApp =
-                                new Microsoft.Office.Interop.Excel.Application();
+        // Each input starts Excel anew, as it quits Excel when done.
+        private Microsoft.Office.Interop.Excel.Application ExcelApp;
         private List<string> Exceldata = new List<string>();
         private List<List<string>> Tabledata = new List<List<string>>();
         private List<string> Speeddata = new List<string>();
@@ -61,7 +61,7 @@ namespace IM27xxAppli
 
                 string data_V,data_I;
                 // In the two-row modes i also advances inside the body. So a count of 4 takes two
-                // readings, written as rows 1 and 2, then 3 and 4.
+                // readings, written as rows 1 and 2, then 3 and 4; an odd count ends on a first row.
                 for (int i = 0; i <= count - 1; i++)
                 {
                     data = (i + 1).ValueToString("G") + ",";
@@ -78,6 +78,10 @@ namespace IM27xxAppli
                         // The second row of the pair takes the next number. The loop's own
                         // increment then moves past it.
                         i++;
+                        if (i > count - 1)
+                        {
+                            break;
+                        }
                         data = (i + 1).ValueToString("G") + ",";
                         data += data_I;
 
@@ -405,6 +409,7 @@ namespace IM27xxAppli
             debugForm.Progress_text_Invoke("Excelファイル読み込み中…");
             
             Exceldata.Clear();
+            ExcelApp = new Microsoft.Office.Interop.Excel.Application();
             ExcelApp.Visible = false;
 
             try
@@ -458,6 +463,7 @@ namespace IM27xxAppli
             
             Tabledata.Clear();
             Speeddata.Clear();
+            ExcelApp = new Microsoft.Office.Interop.Excel.Application();
             ExcelApp.Visible = false;
 
             try
@@ -482,7 +488,8 @@ namespace IM27xxAppli
                 //テーブルデータ設定値読み込み
                 column = 5;
                 number = 2;
-                while (true)
+                // With no speeds there is no row to make.
+                while (Speeddata.Count > 0)
                 {
                     count = 0;
                     while (count <= Speeddata.Count - 1)
@@ -727,6 +734,7 @@ namespace IM27xxAppli
                 }
                 else
                 {
+                    CloseStream();
                     MessageBox.Show("通信エラー");
                     return false;
                 } 
@@ -757,6 +765,7 @@ namespace IM27xxAppli
                     dataset = (UInt16)((addr & 0xFFF000) >> 8);
                     if (!Write("16", "0x04001000", dataset.ToString(), false))
                     {
+                        CloseStream();
                         return false;
                     }
 
@@ -800,8 +809,8 @@ namespace IM27xxAppli
         
         /// <summary>
         /// Writes Exceldata in the same page and window layout that OutputFPGAVup reads. It uses
-        /// one line per 32-bit word and needs at least 228351 lines. The first failed write returns
-        /// false.
+        /// one line per 32-bit word and needs at least 228351 lines; with fewer, or at the first
+        /// failed write, it returns false.
         /// </summary>
         public bool sendFPGAVupdata(int count)
         {
@@ -821,6 +830,11 @@ namespace IM27xxAppli
                 uint i = (uint)0x04000000;
                 do
                 {
+                    // A file shorter than the image cannot be written whole.
+                    if (iCount >= count)
+                    {
+                        return false;
+                    }
                     if (!Write("32", i.ToString(), Exceldata[iCount], false))
                     {
                         return false;

@@ -984,8 +984,7 @@ namespace IM27xxAppli
                 //測定結果をファイルに書込み
                 debug.OutputStreamLine(mainForm.textBoxComLog.Text);
 
-                // Stop only ends the loop after the current row. The stream then stays open,
-                // because CloseStream runs only on the last row or on an error.
+                // Stop only ends the loop after the current row; the stream is then closed below.
                 mainForm.textBoxComLog.Clear();
 
                 currentIndex++;
@@ -1000,6 +999,10 @@ namespace IM27xxAppli
                     break;
                 }
 
+            }
+            if (!Flag_start)
+            {
+                debug.CloseStream();
             }
             MessageBox.Show("試験終了しました");
             return true;

@@ -781,8 +781,7 @@ namespace IM27xxAppli
 
                 Txbx_factTrace_D_ch1.Text = FormatStrToValue(measPara[1].latest, dform, ITEMTYPE.D, (FORMAT)f);
                 Txbx_factTrace_Dmax_ch1.Text = FormatStrToValue(measPara[1].max, dform, ITEMTYPE.D, (FORMAT)f);
-                // Overflow is detected by checking the ch1 C maximum, not the D maximum.
-                Txbx_factTrace_DmaxD_ch1.Text = measPara[0].max == 9.99999e28 ? "OVER" : (measPara[1].max - measPara[1].inival).ToString(dform);
+                Txbx_factTrace_DmaxD_ch1.Text = measPara[1].max == 9.99999e28 ? "OVER" : (measPara[1].max - measPara[1].inival).ToString(dform);
                 Txbx_factTrace_Dmin_ch1.Text = FormatStrToValue(measPara[1].min, dform, ITEMTYPE.D, (FORMAT)f);
                 Txbx_factTrace_DminD_ch1.Text = (measPara[1].min - measPara[1].inival).ToString(dform);
                 // D's 3-sigma is absolute, yet it is formatted with the percentage pattern, which

@@ -159,38 +159,40 @@ namespace IM27xxAppli
         private void DataSave(string filename, object obj)
         {
             //簡易実装：保存先にファイルがあっても、上書きして保存する
-            System.IO.StreamWriter sw = new System.IO.StreamWriter(filename, false, System.Text.Encoding.GetEncoding("UTF-8"));
-            DataGridView dgv = (DataGridView)obj;
-            int objcol = dgv.Columns.Count;
-            string comma = ",";
-            // Indices are 1-based and shifted by one when accessed. A comma goes before every
-            // column except the first.
-            for (int i = 1; i <= objcol; i++)
+            using (System.IO.StreamWriter sw = new System.IO.StreamWriter(filename, false, System.Text.Encoding.GetEncoding("UTF-8")))
             {
-                if (i != 1)
+                DataGridView dgv = (DataGridView)obj;
+                int objcol = dgv.Columns.Count;
+                string comma = ",";
+                // Indices are 1-based and shifted by one when accessed. A comma goes before every
+                // column except the first.
+                for (int i = 1; i <= objcol; i++)
                 {
-                    sw.Write(comma);
-                }
-                sw.Write(dgv.Columns[i - 1].HeaderCell.Value);
-            }
-            //最後に改行コードを挿入
-            sw.Write("\r\n");
-            for (int i = 1; i <= dgv.Rows.Count; i++)
-            {
-                for (int e = 1; e <= objcol; e++)
-                {
-                    if (e != 1)
+                    if (i != 1)
                     {
                         sw.Write(comma);
                     }
-                    // Cell values are written as-is, so a value containing a comma shifts the
-                    // columns of that row.
-                    sw.Write(dgv[e - 1, i - 1].Value);
+                    sw.Write(dgv.Columns[i - 1].HeaderCell.Value);
                 }
                 //最後に改行コードを挿入
                 sw.Write("\r\n");
+                for (int i = 1; i <= dgv.Rows.Count; i++)
+                {
+                    for (int e = 1; e <= objcol; e++)
+                    {
+                        if (e != 1)
+                        {
+                            sw.Write(comma);
+                        }
+                        // Cell values are written as-is, so a value containing a comma shifts the
+                        // columns of that row.
+                        sw.Write(dgv[e - 1, i - 1].Value);
+                    }
+                    //最後に改行コードを挿入
+                    sw.Write("\r\n");
+                }
+                sw.Close();
             }
-            sw.Close();
         }
 
 
@@ -218,8 +220,8 @@ namespace IM27xxAppli
         private async void button_intervalreadStart_Click(object sender, EventArgs e)
         {
             // Guards against a second start, because F5 can call this handler while a run is
-            // active.
-            if (is_running_interval_read)
+            // active, or while a stopped run's loop still waits for its query.
+            if (is_running_interval_read || (task_interval_read != null && !task_interval_read.IsCompleted))
                 return;
 
             // Sets the running flag before the task starts so the loop condition holds on its
@@ -246,7 +248,7 @@ namespace IM27xxAppli
             int i = 0;
 
             DateTime dt_start = DateTime.Now;
-            await Task.Run(() =>
+            await (task_interval_read = Task.Run(() =>
             {
                 // The loop writes the outer i, not a local, so the code after the await can tell
                 // how many iterations ran. The Invoke calls below read i while the loop waits on
@@ -280,7 +282,8 @@ namespace IM27xxAppli
                         double _readC;
                         var _dataString = Program.form_intf.rcvMsg.Split(',');
                         StringExtensions.TryParse.StringToValue(_dataString[0], out int _stat);
-                        StringExtensions.TryParse.StringToValue(_dataString[1], out _readC);
+                        // A reply without C (an empty one after a timeout) plots 0.
+                        StringExtensions.TryParse.StringToValue(_dataString.Length > 1 ? _dataString[1] : "", out _readC);
 
                         // A status above 5 plots the capacitance as 0. Writedata still holds the
                         // unmodified response.
@@ -312,7 +315,7 @@ namespace IM27xxAppli
                             break;
                     }
                 }
-            });
+            }));
 
             // Runs on the UI thread after the task, whether the loop finished or was stopped.
             DispUpdatingEnablChange_IntervalRead(false);
@@ -332,8 +335,9 @@ namespace IM27xxAppli
 
                     string[] s = this.Writedata[j].Split(',');
                     StringExtensions.TryParse.StringToValue(s[0], out int _stat);
-                    StringExtensions.TryParse.StringToValue(s[1], out double _readC);
-                    StringExtensions.TryParse.StringToValue(s[2], out double _readD);
+                    // A reply without C or D (an empty one after a timeout) plots 0.
+                    StringExtensions.TryParse.StringToValue(s.Length > 1 ? s[1] : "", out double _readC);
+                    StringExtensions.TryParse.StringToValue(s.Length > 2 ? s[2] : "", out double _readD);
 
                     listReadStat.Add(_stat);
                     listReadC.Add(_readC);

@@ -40,6 +40,7 @@ namespace IM27xxAppli
         int Meg = 0;                            // フリーズ防止用
         private string dateStr = "";            // CSVの保存ディレクトリ名
         private bool is_running_interval_read = false;
+        private System.Threading.Tasks.Task task_interval_read;  // the interval read's loop, which outlasts a stop until its query returns
 
         List<int> listReadStat = new List<int>();           // stat保存用リスト
         List<double> listReadC = new List<double>();        // C値保存用リスト

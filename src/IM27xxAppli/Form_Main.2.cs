@@ -167,11 +167,8 @@ namespace IM27xxAppli
                         setting.SettingDataGet(SETTING.ADJ_LOAD_STATE, ref offon, cH);
                         changeLoadState(offon);
                     }
-
-                    // Only LOAD mode sets result to true; OPEN and SHORT return false even when
-                    // the change succeeded.
-                    result = true;
                 }
+                result = true;
             }
             catch
             {

@@ -1193,8 +1193,8 @@ namespace IM27xxAppli
         {
             if (this.radioButtonTimeSelf.Checked)
             {
-                string datetext = this.textBoxDeta.Text;
-                string timetext = this.textBoxTimeSet.Text;
+                string datetext = this.textBoxDeta.Text.Replace(" ", "").Replace("　", "");
+                string timetext = this.textBoxTimeSet.Text.Replace(" ", "").Replace("　", "");
 
                 //date
                 string[] dates = datetext.Split('/');
@@ -1213,8 +1213,7 @@ namespace IM27xxAppli
                     MessageBox.Show(Properties.Resources.TimeInvalid + "\n" + Properties.Resources.TimeFormat);
                     return;
                 }
-                // This emptiness check runs before spaces are stripped, so a part made only of
-                // spaces passes here and reaches the instrument empty.
+                // Spaces are stripped before this check, so a part made only of spaces is empty.
                 if (dates[0] == "" || dates[1] == "" || dates[2] == "")
                 {
                     MessageBox.Show(Properties.Resources.DataInvalid + "\n" + Properties.Resources.DataFormat);

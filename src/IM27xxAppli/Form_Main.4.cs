@@ -520,7 +520,10 @@ namespace IM27xxAppli
             int old = 0;
 
             //初回起動時はスルー
-            if (!radioButtonTrigdelayOFF.Checked || !this.CanFocus || !flag_SettingChang)
+            // The button being unchecked leaves the flag to the one being checked.
+            if (!radioButtonTrigdelayOFF.Checked)
+                return;
+            if (!this.CanFocus || !flag_SettingChang)
             {
                 flag_SettingChang = true;
                 return;
@@ -546,7 +549,10 @@ namespace IM27xxAppli
             int old = 0;
 
             //初回起動時はスルー
-            if (!radioButtonTrigdelayON.Checked || !this.CanFocus || !flag_SettingChang)
+            // The button being unchecked leaves the flag to the one being checked.
+            if (!radioButtonTrigdelayON.Checked)
+                return;
+            if (!this.CanFocus || !flag_SettingChang)
             {
                 flag_SettingChang = true;
                 return;
@@ -943,6 +949,8 @@ namespace IM27xxAppli
 
             //文字を指定の色で描画
             e.Graphics.DrawString(listBoxADJType.Items[e.Index].ToString(), e.Font, mybrush, e.Bounds, stringFormat);
+            mybrush.Dispose();
+            stringFormat.Dispose();
 
             // The separator is drawn after the focus rectangle so it stays visible on the focused
             // item.

@@ -342,9 +342,7 @@ namespace IM27xxAppli
             }
             //GUIの操作値を、内部変数に格納
             listBoxADJType.SelectedIndex = 0;
-            // This reads the stored trigger index again and not the combo box. If the catch above
-            // reset the combo, the two can disagree.
-            trig = (TRIG)Properties.Settings.Default.comboBoxTriggertype;
+            trig = (TRIG)comboBoxTriggertype.SelectedIndex;
             #endregion
 
             initPanel();

@@ -331,7 +331,7 @@ namespace IM27xxAppli
                 unit = "p";
             }
             //femto
-            else if (sisuu >= (int)SI.z)
+            else if (sisuu >= (int)SI.f)
             {
                 // 10の乗数値を求める。指数から-15に対し
                 double comp = Math.Pow(10, sisuu - (int)SI.f);

@@ -35,7 +35,7 @@ namespace IM27xxAppli
 
             bool ret = false;
 
-            ret = await Task.Run(() => MeasTimer(progress, progressError, interval, trig, cToken), cToken);
+            ret = await Task.Run(() => MeasTimer(progress, progressError, interval, trig, cToken));
 
             mainForm.MeasurementDrawingEnd(ret); //終了処理を行う
         }

@@ -116,8 +116,7 @@ namespace IM27xxAppli
             try
             {
                 System.Net.ServicePointManager.SecurityProtocol = 
-                    (System.Net.SecurityProtocolType.Ssl3 |
-                      System.Net.SecurityProtocolType.Tls |
+                    (System.Net.SecurityProtocolType.Tls |
                       System.Net.SecurityProtocolType.Tls11 |
                       System.Net.SecurityProtocolType.Tls12);
 
@@ -159,9 +158,10 @@ namespace IM27xxAppli
                 string tempFolderPath = FolderTemporary;
                 string filePath = Path.Combine(tempFolderPath, FileVersionLocal);
 
-                webclient = new WebClient();
-                webclient.DownloadFile(UriLatestSetup, filePath);
-                webclient.Dispose();
+                using (webclient = new WebClient())
+                {
+                    webclient.DownloadFile(UriLatestSetup, filePath);
+                }
 
                 string str_json = "";
                 using (var reader = new StreamReader(filePath, System.Text.Encoding.UTF8))
@@ -170,12 +170,13 @@ namespace IM27xxAppli
                 }
                 latest_ver_setup = null;
                 latest_ver_setup = Json2Object<LatestVersionSetup>(str_json);
-                Console.WriteLine(latest_ver_setup.SetupLists[0].SetupName);
-                Console.WriteLine(latest_ver_setup.LatestVersion);
+                Console.WriteLine(latest_ver_setup?.SetupLists?.FirstOrDefault()?.SetupName);
+                Console.WriteLine(latest_ver_setup?.LatestVersion);
 
                 File.Delete(filePath);
 
-                if (latest_ver_setup == null)
+                // Without a setup to download there is no update to offer.
+                if (latest_ver_setup == null || latest_ver_setup.SetupLists == null || latest_ver_setup.SetupLists.Count == 0)
                 {
                     return false;
                 }
@@ -360,7 +361,7 @@ namespace IM27xxAppli
                 string tempFolderPath = FolderTemporary;
 
                 string setupFilePath = GetSetupFilePath(tempFolderPath, latest_ver_setup.SetupLists[0].SetupName);
-                var uri = new Uri(string.Format("{0}/{1}", UriLatestSetupRoot, latest_ver_setup.SetupLists[0].SetupName));
+                var uri = new Uri(string.Format("{0}/{1}", UriLatestSetupRoot.TrimEnd('/'), latest_ver_setup.SetupLists[0].SetupName));
 
 
                 progress = new Form_Progress();
@@ -430,8 +431,9 @@ namespace IM27xxAppli
                 Flag_Setup = false;
                 Application.Exit();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Properties.Resources.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Flag_Setup = false;
             }
         }

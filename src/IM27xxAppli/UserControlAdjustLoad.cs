@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -33,8 +34,8 @@ namespace IM27xxAppli
             string[] format = new string[] { "ZPH", "CD" };
             double value1;
             double value2;
-            bool flag1 = double.TryParse(textBoxRef1.Text, out value1);
-            bool flag2 = double.TryParse(textBoxRef2.Text, out value2);
+            bool flag1 = double.TryParse(textBoxRef1.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out value1);
+            bool flag2 = double.TryParse(textBoxRef2.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out value2);
             if (flag1 && flag2)
             {
                 // Validation only covers index 0 and 1. With any other index the input is not
@@ -77,9 +78,8 @@ namespace IM27xxAppli
                 form_Message.labelMsg.Text = IM27xxAppli.Properties.Resources.AdjMsg;
                 form_Message.Show(mainForm);
                 form_Message.Refresh();
-                // double.TryParse above uses the current culture, so a comma may have passed
-                // validation as a decimal separator. The value sent on always uses a period, e.g.
-                // "1,5" becomes "1.5".
+                // A comma is taken as the decimal separator, in the check above as in the value
+                // sent on, which always uses a period, e.g. "1,5" becomes "1.5".
                 string value1_str = textBoxRef1.Text.Replace(",", ".");
                 string value2_str = textBoxRef2.Text.Replace(",", ".");
                 mainForm.AdjustLoadExecution(adjustcH, value1_str, value2_str, format[comboBoxFormat.SelectedIndex]);

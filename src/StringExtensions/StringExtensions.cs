@@ -79,7 +79,7 @@ namespace StringExtensions
             return retstr;
         }
 
-        public static string ValueToString( this DateTime val, string format = "0" )
+        public static string ValueToString( this DateTime val, string format = "G" )
         {
             string retstr = "";
 

@@ -13,7 +13,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private readonly string className;
 
@@ -21,6 +21,9 @@ namespace System.Management
         {
             this.className = className;
         }
+
+        // The stand-in holds no native handles; the program disposes what it lists all the same.
+        public void Dispose() { }
 
         public ManagementObjectCollection GetInstances()
         {
@@ -72,7 +75,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -85,9 +88,11 @@ namespace System.Management
         {
             return objects.GetEnumerator();
         }
+
+        public void Dispose() { }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
@@ -103,5 +108,7 @@ namespace System.Management
             object value;
             return properties.TryGetValue(propertyName, out value) ? value : null;
         }
+
+        public void Dispose() { }
     }
 }

@@ -70,11 +70,12 @@ namespace IM27xxAppli.Tests
                     Assert.StartsWith("\"D\"" + Properties.Resources.OutOfRange, fx.Boxes[0]);
                     Assert.DoesNotContain(fx.Meter.Log, l => l.StartsWith("CORR:LOAD CH1"));
 
-                    Field<TextBox>(load, "textBoxRef2").Text = "0.001";
+                    // A comma is the decimal separator, in the check as in what is sent.
+                    Field<TextBox>(load, "textBoxRef2").Text = "0,5";
                     Click(load, "buttonEXEC");
                     Assert.True(Pump(() => fx.Boxes.Count > 1 && m.Enabled));
                     Assert.Equal(Properties.Resources.AdjOK, fx.Boxes[1]);
-                    Assert.Contains("CORR:LOAD CH1,1e-9,0.001,CD", fx.Meter.Log);
+                    Assert.Contains("CORR:LOAD CH1,1e-9,0.5,CD", fx.Meter.Log);
                     Assert.Equal(Properties.Resources.ReferenceValue1 + "+1.00000E-09", Field<Label>(load, "labelRefData1").Text);
                     Assert.Equal(Properties.Resources.validity, Field<Label>(load, "labelVaild").Text);
                     Assert.Equal(Properties.Resources.FREQ + ": 1 kHz", Field<Label>(load, "labelFreq").Text);

@@ -1,4 +1,8 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,7 +59,45 @@ namespace IM27xxAppli.Tests
                 Assert.StartsWith(Properties.Resources.OpenErr, Assert.Single(fx.Boxes));
                 Assert.True(fx.Screen.buttonConnect.Enabled);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is Form_Main);
+
+                // A port that takes the connection but does not identify itself is let go.
+                TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+                silent.Start();
+                fx.Point("127.0.0.1", ((IPEndPoint)silent.LocalEndpoint).Port);
+                fx.Connect(f => true);
+                Assert.StartsWith(Properties.Resources.OpenErr, fx.Boxes.Last());
+                using (TcpClient line = silent.AcceptTcpClient())
+                {
+                    line.ReceiveTimeout = 3000;
+                    byte[] sent = new byte[256];
+                    while (line.GetStream().Read(sent, 0, sent.Length) > 0) { }
+                }
+                silent.Stop();
             }
+        }
+
+        [Fact]
+        public void AMultiLineReplyThatStopsShortFailsAtItsTimeout()
+        {
+            TcpListener meter = new TcpListener(IPAddress.Loopback, 0);
+            meter.Start();
+            // Two of the three lines asked for come; then the meter is silent, or closes the connection.
+            foreach (bool close in new[] { false, true })
+            {
+                Communication.LAN lan = new Communication.LAN();
+                Assert.True(lan.OpenInterface("127.0.0.1", ((IPEndPoint)meter.LocalEndpoint).Port.ToString()));
+                using (TcpClient peer = meter.AcceptTcpClient())
+                {
+                    Task<bool> read = Task.Run(() => lan.SendQueryMsg_all("FACT:FPGA:WAVE:GET? CH1,3", 3, 1000));
+                    peer.GetStream().Read(new byte[64], 0, 64);
+                    peer.GetStream().Write(Encoding.ASCII.GetBytes("1\r\n2\r\n"), 0, 6);
+                    if (close) peer.Close();
+                    Assert.True(read.Wait(5000));
+                    Assert.False(read.Result);
+                }
+                lan.CloseInterface();
+            }
+            meter.Stop();
         }
     }
 }

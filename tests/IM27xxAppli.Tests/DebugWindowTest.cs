@@ -85,7 +85,7 @@ namespace IM27xxAppli.Tests
                 fx.OnMainScreen(m => OnDebugWindow(m, d =>
                 {
                     Assert.True(Field<TabPage>(d, "tabPageDebug5").AllowDrop);
-                    DropTable(d, path);
+                    DropFile(d, path);
                     Assert.True(Pump(() => fx.Boxes.Count == 0, 300));
                     DataGridView grid = Field<DataGridView>(d, "dataGridView2");
                     Assert.Equal("1000", grid.Rows[0].Cells[1].Value);
@@ -93,8 +93,50 @@ namespace IM27xxAppli.Tests
                     Assert.Equal("FAST", grid.Rows[0].Cells[4].Value);
                     Assert.Equal("SLOW", grid.Rows[1].Cells[4].Value);
                     Assert.Equal("1000000", grid.Rows[2].Cells[1].Value);
+
+                    // A table with no speed in column B makes no row.
+                    WriteXlsx(path, new[] { new[] { "No", "Speed", "", "", "Freq", "Range", "Range2", "Level" },
+                                            new[] { "1", "", "", "", "1000", "3", "4", "1.0" } });
+                    System.Threading.Tasks.Task drop = System.Threading.Tasks.Task.Run(() => DropFile(d, path));
+                    Assert.True(Pump(() => drop.IsCompleted));
+                    Assert.Equal(0, grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
                 }));
                 Assert.Empty(fx.Boxes);
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void AnIntervalReadGoesOnPastAReplyThatDoesNotCome()
+        {
+            using (MeterFixture fx = new MeterFixture("IM2706"))
+            {
+                fx.OnMainScreen(m => OnDebugWindow(m, d =>
+                {
+                    Tab(d, "tabPage_intervalRead");
+                    Field<NumericUpDown>(d, "Nud_intevalReadIntervalTimes").Value = 2;
+                    Field<NumericUpDown>(d, "Nud_intevalReadIntervalMilli").Value = 10;
+                    Field<CheckBox>(d, "checkBox_redraw").Checked = true;
+                    // The first reading waits for an external trigger that does not come, and times out.
+                    fx.Meter.Set("TRIG:SOUR", "EXTERNAL");
+                    Field<Button>(d, "button_intervalreadStart").PerformClick();
+                    Assert.True(Pump(() => Field<Label>(d, "label_progress").Text == "2/2" && Field<GroupBox>(d, "Gbx_intervalRead_ch").Enabled));
+                }));
+            }
+        }
+
+        [Fact]
+        public void AFirmwareFileShorterThanTheImageIsAWriteError()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "fpga.csv");
+            File.WriteAllLines(path, Enumerable.Repeat("0x00000000", 10));
+            using (MeterFixture fx = new MeterFixture("IM2706"))
+            {
+                fx.OnMainScreen(m => OnDebugWindow(m, d =>
+                {
+                    DropFile(Tab(d, "tabPageFPGA_VUP"), path, "tabPageFPGA_VUP", "tabPageFPGA_VUP_DragDrop_1");
+                    Assert.True(Pump(() => fx.Boxes.Contains("書き込みエラー") && Field<TabControl>(d, "tabControlSetting").Enabled));
+                }));
             }
             File.Delete(path);
         }
@@ -107,7 +149,7 @@ namespace IM27xxAppli.Tests
             {
                 fx.OnMainScreen(m => OnDebugWindow(m, d =>
                 {
-                    DropTable(Tab(d, "tabPageDebug5"), path);
+                    DropFile(Tab(d, "tabPageDebug5"), path);
                     Field<NumericUpDown>(d, "numericUpDownDebug5Num").Value = 1;
                     Field<TextBox>(d, "textBoxDebug5Command").Text = "FREQ?";
                     Field<Button>(d, "buttonDebug5Start").PerformClick();
@@ -146,10 +188,10 @@ namespace IM27xxAppli.Tests
             }
         }
 
-        static void DropTable(Form_Debug d, string path)
+        static void DropFile(Form_Debug d, string path, string page = "tabPageDebug5", string handler = "tabPageDebug5_DragDrop")
         {
             DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
-            typeof(Form_Debug).GetMethod("tabPageDebug5_DragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(d, new object[] { Field<TabPage>(d, "tabPageDebug5"), drop });
+            typeof(Form_Debug).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(d, new object[] { Field<TabPage>(d, page), drop });
         }
 
         /// <summary>A one-sheet workbook of inline strings, as Excel stores it.</summary>

@@ -27,6 +27,8 @@ namespace IM27xxAppli.Tests
                         return Call("CheckLatestVersion");
                     }
                     Assert.True(MeterFixture.Pump(() => Call("CheckInternetConnection")));
+                    // The check leaves SSL 3.0 off for every later connection of the program.
+                    Assert.False(System.Net.ServicePointManager.SecurityProtocol.HasFlag(System.Net.SecurityProtocolType.Ssl3));
                     Assert.True(Newer("9.0.0"));
                     Assert.False(Newer("0.9"));
                 }

@@ -22,6 +22,13 @@ namespace IM27xxAppli.Tests
                     Assert.Equal("SLOW", fx.Meter.Get("SPEE"));
                     m.buttonTrigger.PerformClick();
                     Assert.Equal("1.00000E-09", Field<Label>(m.ctrl_AC_CH1, "labelPara1").Text);
+                    // A reply that does not come (the meter waits for an external trigger) fails at the timeout.
+                    fx.Meter.Set("TRIG:SOUR", "EXTERNAL");
+                    System.Threading.Tasks.Task<bool> read = System.Threading.Tasks.Task.Run(() => Program.form_intf.SendQueryMsg_all(":READ?", 1, 1000));
+                    bool ended = Pump(() => read.IsCompleted);
+                    if (!ended) fx.Meter.Trigger();   // frees a read that would wait for ever
+                    Assert.True(ended);
+                    Assert.False(read.Result);
                 });
                 Assert.Equal(Communication.COMMTYPE.USB, fx.Screen.GetCommtype());
                 Assert.Empty(fx.Boxes);
