@@ -54,14 +54,12 @@ namespace Communication
                     else
                     {
                         errMsg = "Connection timeout";
-                        LanSocket.Close();
                     }
                 }
             }
             catch (Exception ex)
             {
                 errMsg = ex.Message;
-                LanSocket?.Close();
             }
 
             return retVal;
