@@ -6,15 +6,15 @@ namespace CommonTools
     {
         public enum COMP_VER
         {
-            EQUAL,   // Version chck result( Equal )
-            NEW,     // Version chck result( New )
-            OLD,     // Version chck result( Old )
+            EQUAL,   // Version check result( Equal )
+            NEW,     // Version check result( New )
+            OLD,     // Version check result( Old )
             ERROR    // Arg error
         }
         /// <summary>
         /// Compare Module Version
         /// </summary>
-        /// <param name="strChkVer"> Check Trget Version</param>
+        /// <param name="strChkVer"> Check Target Version</param>
         /// <param name="strBaseVer">Base Version</param>
         /// <returns>COMP_VER</returns>
         public static COMP_VER CompareVersion(string strChkVer, string strBaseVer)

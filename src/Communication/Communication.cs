@@ -22,7 +22,7 @@ namespace Communication
         /// Set from another thread to stop a ReceiveMsg wait. ReceiveMsg resets it when it starts,
         /// so a cancel issued before the call has no effect.
         /// </summary>
-        public bool Flag_ReceveCancel;
+        public bool Flag_ReceiveCancel;
 
         #endregion
 

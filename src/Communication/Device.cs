@@ -269,8 +269,8 @@ namespace Communication
         }
 
         /// <summary>
-        /// Reads the event status register and maps its bits to messages. Bit 0x10 is tested before
-        /// 0x20, so when both are set the CommandErrEXE message is reported. Other bits are
+        /// Reads the event status register and maps its bits to messages. Bit EXE is tested before
+        /// CME, so when both are set the CommandErrEXE message is reported. Other bits are
         /// ignored.
         /// </summary>
         private bool CheckESR()
@@ -283,12 +283,12 @@ namespace Communication
             // reports CommandErrESR.
             if (StringExtensions.TryParse.StringToValue(intf.MsgBuf,out bESR))
             {
-                if((bESR & 0x10) == 0x10)
+                if ((bESR & (byte)ESR.EXE) == (byte)ESR.EXE)
                 {
                     errorMsg = IM27xxAppli.Properties.Resources.CommandErrEXE;
                     retVal = false;
                 }
-                else if ((bESR & 0x20) == 0x20)
+                else if ((bESR & (byte)ESR.CME) == (byte)ESR.CME)
                 {
                     errorMsg = IM27xxAppli.Properties.Resources.CommandErr;
                     retVal = false;
@@ -399,7 +399,7 @@ namespace Communication
         {
             bool retval = true;
 
-            retval = Getmodel();//モデルNO取得
+            retval = GetModel();//モデルNO取得
 
             // InitHeader's result is ignored, so Initialise reports only whether identification
             // succeeded.
@@ -412,7 +412,7 @@ namespace Communication
             return retval;
         }
 
-        protected bool Getmodel()
+        protected bool GetModel()
         {
             CmdAbort.Exe(CH.CH1);
             // ESR and OPC checks are off here, so the reply alone decides success.
@@ -490,7 +490,7 @@ namespace Communication
         {
             // Only ReceiveMsg polls this flag. The ReceiveMsg_all loops do not, so a cancel does
             // not stop them.
-            intf.Flag_ReceveCancel = true;
+            intf.Flag_ReceiveCancel = true;
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Communication
         public override bool OpenInterface(string ipaddress, string port)
         {
             bool retVal = false;
-            IPAddress ip = new IPAddress(0);
+            IPAddress ip;
 
             try
             {
@@ -91,7 +91,7 @@ namespace Communication
         protected override bool SendMsg(string strMsg)
         {
             bool retVal = false;
-            Byte[] buffer = new Byte[1024];
+            Byte[] buffer;
 
             try
             {
@@ -122,13 +122,13 @@ namespace Communication
 
             try
             {
-                Flag_ReceveCancel = false;
+                Flag_ReceiveCancel = false;
                 msgBuf = "";
 
                 sw.Start();
                 // Reads one byte at a time, polling without sleeping, until '\n'. '\r' is dropped,
                 // so "1.5\r\n" yields "1.5". Each byte becomes one char directly.
-                while (Flag_ReceveCancel == false)
+                while (Flag_ReceiveCancel == false)
                 {
                     if (LanSocket.GetStream().DataAvailable)
                     {

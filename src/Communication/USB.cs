@@ -33,7 +33,6 @@ namespace Communication
             bool retVal = false;
             // Only the port name and baud rate are set. Data bits, parity and stop bits keep the
             // SerialPort defaults of 8, none and one.
-            string baud = "9600";
 
             try
             {
@@ -41,7 +40,7 @@ namespace Communication
                 serialPort = new SerialPort();
 
                 serialPort.PortName = port;
-                serialPort.BaudRate = Convert.ToInt32(baud);
+                serialPort.BaudRate = 9600;
 
                 serialPort.Open();
                 retVal = true;
@@ -113,9 +112,9 @@ namespace Communication
             {
                 msgBuf = "";
 
-                Flag_ReceveCancel = false;
+                Flag_ReceiveCancel = false;
                 sw.Start();
-                while (Flag_ReceveCancel == false)
+                while (Flag_ReceiveCancel == false)
                 {
                     if (serialPort.BytesToRead > 0)
                     {
@@ -174,7 +173,7 @@ namespace Communication
             {
                 msgBuf = "";
 
-                Flag_ReceveCancel = false;
+                Flag_ReceiveCancel = false;
                 // ReadLine waits no longer than the timeout for a line that does not come.
                 serialPort.ReadTimeout = (int)timeout;
                 sw.Start();

@@ -15,18 +15,12 @@ namespace StringExtensions
         /// </summary>
         public static bool StringToValue( string str, out byte val )
         {
-            bool retTryParse1 = false;
-            val = 0;
-            retTryParse1 = byte.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
-            return retTryParse1;
+            return byte.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
         }
 
         public static bool StringToValue( string str, out short val )
         {
-            bool retTryParse1 = false;
-            val = 0;
-            retTryParse1 = short.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
-            return retTryParse1;
+            return short.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
         }
 
         /// <summary>
@@ -35,35 +29,22 @@ namespace StringExtensions
         /// </summary>
         public static bool StringToValue( string str, out int val )
         {
-            bool retTryParse1 = false;
-            val = 0;
-            retTryParse1 = int.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
-            return retTryParse1;
-
+            return int.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
         }
 
         public static bool StringToValue( string str, out long val )
         {
-            bool retTryParse1 = false;
-            val = 0;
-            retTryParse1 = long.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
-            return retTryParse1;
+            return long.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
         }
 
         public static bool StringToValue( string str, out double val )
         {
-            bool retTryParse1 = false;
-            val = 0;
-            retTryParse1 = double.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
-            return retTryParse1;
+            return double.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
         }
 
         public static bool StringToValue( this string str, out decimal val )
         {
-            bool retTryParse1 = false;
-            val = 0;
-            retTryParse1 = decimal.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
-            return retTryParse1;
+            return decimal.TryParse( str, NumberStyles.Any, CultureInfo.InvariantCulture, out val );
         }
     }
 
@@ -75,47 +56,38 @@ namespace StringExtensions
     {
         public static string ValueToString( this byte val, string format = "G" )
         {
-            string retstr = val.ToString( format, CultureInfo.InvariantCulture );
-            return retstr;
+            return val.ToString( format, CultureInfo.InvariantCulture );
         }
 
         public static string ValueToString( this DateTime val, string format = "G" )
         {
-            string retstr = "";
-
-            retstr = val.ToString( format, CultureInfo.InvariantCulture );
-            return retstr;
+            return val.ToString( format, CultureInfo.InvariantCulture );
 
         }
 
         public static string ValueToString( this short val, string format = "G" )
         {
-            string retstr = val.ToString( format, CultureInfo.InvariantCulture );
-            return retstr;
+            return val.ToString( format, CultureInfo.InvariantCulture );
         }
 
         public static string ValueToString( this int val, string format = "G" )
         {
-            string retstr = val.ToString( format, CultureInfo.InvariantCulture );
-            return retstr;
+            return val.ToString( format, CultureInfo.InvariantCulture );
         }
 
         public static string ValueToString( this long val, string format = "G" )
         {
-            string retstr = val.ToString( format, CultureInfo.InvariantCulture );
-            return retstr;
+            return val.ToString( format, CultureInfo.InvariantCulture );
         }
 
         public static string ValueToString( this double val, string format = "G" )
         {
-            string retstr = val.ToString( format, CultureInfo.InvariantCulture );
-            return retstr;
+            return val.ToString( format, CultureInfo.InvariantCulture );
         }
 
         public static string ValueToString( this decimal val, string format = "G" )
         {
-            string retstr = val.ToString( format, CultureInfo.InvariantCulture );
-            return retstr;
+            return val.ToString( format, CultureInfo.InvariantCulture );
         }
     }
 }

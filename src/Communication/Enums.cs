@@ -1,8 +1,3 @@
-using System.Windows.Forms;//警告出力時に使用
-using System.Diagnostics;//printfデバッグ
-using IM27xxAppli.Properties;
-using System.Net.Sockets;
-
 namespace Communication
 {
     public enum COMMTYPE
