@@ -114,8 +114,8 @@ namespace IM27xxAppli
                 {
                     string deviceID = deviceId.ToString();
                     string name = caption.ToString();
-                    string pnpDeviveID = pnpDevId.ToString();
-                    string[] PNPDeviceID = pnpDeviveID.Split('\\');
+                    string pnpDeviceID = pnpDevId.ToString();
+                    string[] PNPDeviceID = pnpDeviceID.Split('\\');
 
                     try 
                     {

@@ -18,7 +18,7 @@ namespace IM27xxAppli
         /// One string table per setting. A setting's numeric value is used as the index into its
         /// table.
         /// </summary>
-        public string[][] SetingCommandPara;
+        public string[][] SettingCommandPara;
 
         //endNumはviewで運用するコマンド数-1
         public int ParamEndNum;
@@ -31,7 +31,7 @@ namespace IM27xxAppli
         {
             return "";
         }
-        public virtual string GetStrCCShre(int para)
+        public virtual string GetStrCCThreshold(int para)
         {
             return "";
         }

@@ -70,7 +70,7 @@ namespace IM27xxAppli
         {
             // Each row is in the order of the settings listed beside it, and views look a row up
             // by its position, so rows must not be reordered.
-            SetingCommandPara = new string[][] {
+            SettingCommandPara = new string[][] {
                 FREQ_STR,                       // 周波数                   ---> SENS:PMET:CORRECTED:FREQUENCY[?]
                 CIRCUIT_STR,                    // 回路設定モード            ---> SENS:PMET:CORRECTED:CIRCUIT?
                 OFF_ON_STR,                     // ケーブル長オートシフト    ---> SENS:PMET:CORRECTED:CABLESHIFT?
@@ -105,7 +105,7 @@ namespace IM27xxAppli
             // There is no bounds check here. An index outside 0 to 1 throws.
             return FREQ_STR[para];
         }
-        public override string GetStrCCShre(int para)
+        public override string GetStrCCThreshold(int para)
         {
             return CCHECKTHRESHOLD_STR[para];
         }

@@ -83,9 +83,9 @@ namespace IM27xxAppli
 		public ComParamStrIM2706() : base()
 		{
 			// Row order must follow the numeric SETTING values, since rows are looked up as
-			// SetingCommandPara[(int)setting]; each row holds the command strings indexed by the
+			// SettingCommandPara[(int)setting]; each row holds the command strings indexed by the
 			// parameter number.
-			SetingCommandPara = new string[][]
+			SettingCommandPara = new string[][]
 			{
 				FREQ_STR,
 				CIRCUIT_STR,

@@ -21,14 +21,14 @@ namespace IM27xxAppli
 		internal System.Windows.Forms.GroupBox GroupBox1;
 		internal System.Windows.Forms.Button buttonSend;
 		internal System.Windows.Forms.ComboBox comboBoxCOMM;
-		private System.Windows.Forms.Button buttonColse;
+		private System.Windows.Forms.Button buttonClose;
 
 		public Form_Command()
 		{
 			InitializeComponent();
 		}
 
-		private void buttonColse_Click(object sender, System.EventArgs e)
+		private void buttonClose_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
@@ -36,7 +36,7 @@ namespace IM27xxAppli
 		private void Form_Command_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Runs on every close path, including the window's own close box, not only
-			// buttonColse; the reply is not read, and a failed send does not cancel the close.
+			// buttonClose; the reply is not read, and a failed send does not cancel the close.
 			Program.form_intf.SendQueryMsg("*CLS", 1000, false, true, false);
 		}
 
@@ -112,7 +112,7 @@ namespace IM27xxAppli
 			this.GroupBox1 = new System.Windows.Forms.GroupBox();
 			this.buttonSend = new System.Windows.Forms.Button();
 			this.comboBoxCOMM = new System.Windows.Forms.ComboBox();
-			this.buttonColse = new System.Windows.Forms.Button();
+			this.buttonClose = new System.Windows.Forms.Button();
 			this.groupBoxTimeout.SuspendLayout();
 			this.GroupBox2.SuspendLayout();
 			this.GroupBox1.SuspendLayout();
@@ -189,19 +189,19 @@ namespace IM27xxAppli
 			this.comboBoxCOMM.FormattingEnabled = true;
 			this.comboBoxCOMM.Name = "comboBoxCOMM";
 			// 
-			// buttonColse
+			// buttonClose
 			// 
-			resources.ApplyResources(this.buttonColse, "buttonColse");
-			this.buttonColse.Name = "buttonColse";
-			this.buttonColse.UseVisualStyleBackColor = true;
-			this.buttonColse.Click += new System.EventHandler(this.buttonColse_Click);
+			resources.ApplyResources(this.buttonClose, "buttonClose");
+			this.buttonClose.Name = "buttonClose";
+			this.buttonClose.UseVisualStyleBackColor = true;
+			this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
 			// 
 			// Form_Command
 			// 
 			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.SystemColors.ControlLightLight;
-			this.Controls.Add(this.buttonColse);
+			this.Controls.Add(this.buttonClose);
 			this.Controls.Add(this.groupBoxTimeout);
 			this.Controls.Add(this.GroupBox2);
 			this.Controls.Add(this.GroupBox1);

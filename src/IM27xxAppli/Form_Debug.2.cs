@@ -317,13 +317,13 @@ namespace IM27xxAppli
         public void Form_Disable()
         {
             tabControlSetting.Enabled = false;
-            mainForm.groupBoxDespSetting.Enabled = false;
+            mainForm.groupBoxDispSetting.Enabled = false;
             mainForm.buttonTrigger.Enabled = false;
         }
         public void Form_Enable()
         {
             tabControlSetting.Enabled = true;
-            mainForm.groupBoxDespSetting.Enabled = true;
+            mainForm.groupBoxDispSetting.Enabled = true;
             mainForm.buttonTrigger.Enabled = true;
         }
         public void ProgressInit()

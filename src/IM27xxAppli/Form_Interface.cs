@@ -18,7 +18,7 @@ namespace IM27xxAppli
         private static Communication.Device intf = new Communication.Device();
         public string rcvMsg;
         public string errMsg;
-        public bool flag_conectAgain;
+        public bool flag_connectAgain;
         Form_Main form_main;
         Form_Version from_Version;
         Form_Option from_Option;
@@ -214,7 +214,7 @@ namespace IM27xxAppli
             return intf.SelectedCommtype;
         }
 
-        public void connnect()
+        public void connect()
         {
             if (SetInterface())
             {
@@ -290,15 +290,15 @@ namespace IM27xxAppli
             from_Message.Show(this);
             from_Message.Refresh();
 
-            connnect();
+            connect();
 
             lanSettingUpdate();
 
-            // The main screen can ask for a reconnect through flag_conectAgain; the flag is
+            // The main screen can ask for a reconnect through flag_connectAgain; the flag is
             // cleared first so the retried click does not loop forever.
-            if (flag_conectAgain)
+            if (flag_connectAgain)
             {
-                flag_conectAgain = false;
+                flag_connectAgain = false;
                 if (radioButtonLAN.Checked == true)
                 {
                     // On LAN the process waits one second before reconnecting; USB retries at

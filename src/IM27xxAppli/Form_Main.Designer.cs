@@ -8,13 +8,13 @@ namespace IM27xxAppli
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form_Main));
             this.buttonTrigger = new System.Windows.Forms.Button();
             this.buttonChangeFormSize = new System.Windows.Forms.Button();
-            this.panelMeasDisply_CH1 = new System.Windows.Forms.Panel();
-            this.panelMeasDisply_CH2 = new System.Windows.Forms.Panel();
+            this.panelMeasDisplay_CH1 = new System.Windows.Forms.Panel();
+            this.panelMeasDisplay_CH2 = new System.Windows.Forms.Panel();
             this.groupBoxMeasDisp = new System.Windows.Forms.GroupBox();
             this.labelMeasTypeDX = new System.Windows.Forms.Label();
             this.labelMeasTypeCR = new System.Windows.Forms.Label();
             this.labelCommunicationTime = new System.Windows.Forms.Label();
-            this.groupBoxDespSetting = new System.Windows.Forms.GroupBox();
+            this.groupBoxDispSetting = new System.Windows.Forms.GroupBox();
             this.label53 = new System.Windows.Forms.Label();
             this.comboBoxMeasFormat = new System.Windows.Forms.ComboBox();
             this.comboBoxTriggertype = new System.Windows.Forms.ComboBox();
@@ -67,7 +67,7 @@ namespace IM27xxAppli
             this.textBoxTimeSet = new System.Windows.Forms.TextBox();
             this.radioButtonTimeSelf = new System.Windows.Forms.RadioButton();
             this.radioButtonTimeNow = new System.Windows.Forms.RadioButton();
-            this.textBoxDeta = new System.Windows.Forms.TextBox();
+            this.textBoxDate = new System.Windows.Forms.TextBox();
             this.buttonTimeWrite = new System.Windows.Forms.Button();
             this.groupBoxReset = new System.Windows.Forms.GroupBox();
             this.buttonFull = new System.Windows.Forms.Button();
@@ -78,13 +78,13 @@ namespace IM27xxAppli
             this.buttonSet = new System.Windows.Forms.Button();
             this.label11 = new System.Windows.Forms.Label();
             this.labelMAC = new System.Windows.Forms.Label();
-            this.textBoxGatway = new System.Windows.Forms.TextBox();
+            this.textBoxGateway = new System.Windows.Forms.TextBox();
             this.label24 = new System.Windows.Forms.Label();
             this.numericUpDownPort = new System.Windows.Forms.NumericUpDown();
             this.textBoxSubnetmask = new System.Windows.Forms.TextBox();
             this.label25 = new System.Windows.Forms.Label();
             this.label23 = new System.Windows.Forms.Label();
-            this.textBoxIPadress = new System.Windows.Forms.TextBox();
+            this.textBoxIPaddress = new System.Windows.Forms.TextBox();
             this.label22 = new System.Windows.Forms.Label();
             this.tabPageADJ = new System.Windows.Forms.TabPage();
             this.groupBoxCable = new System.Windows.Forms.GroupBox();
@@ -95,7 +95,7 @@ namespace IM27xxAppli
             this.tabPageMain = new System.Windows.Forms.TabPage();
             this.groupBoxSetting = new System.Windows.Forms.GroupBox();
             this.panelSettingControl = new System.Windows.Forms.Panel();
-            this.groupBoxTrigSouce = new System.Windows.Forms.GroupBox();
+            this.groupBoxTrigSource = new System.Windows.Forms.GroupBox();
             this.comboBoxTrigSource = new System.Windows.Forms.ComboBox();
             this.groupBoxTrigsync = new System.Windows.Forms.GroupBox();
             this.label_Trigsync = new System.Windows.Forms.Label();
@@ -124,7 +124,7 @@ namespace IM27xxAppli
             this.groupBoxTrigdelay = new System.Windows.Forms.GroupBox();
             this.label5 = new System.Windows.Forms.Label();
             this.radioButtonTrigdelayOFF = new System.Windows.Forms.RadioButton();
-            this.numericUpDownTrigldelay = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownTrigdelay = new System.Windows.Forms.NumericUpDown();
             this.radioButtonTrigdelayON = new System.Windows.Forms.RadioButton();
             this.groupBoxRange = new System.Windows.Forms.GroupBox();
             this.comboBoxRange = new System.Windows.Forms.ComboBox();
@@ -163,7 +163,7 @@ namespace IM27xxAppli
             this.toolTipReset = new System.Windows.Forms.ToolTip(this.components);
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.groupBoxMeasDisp.SuspendLayout();
-            this.groupBoxDespSetting.SuspendLayout();
+            this.groupBoxDispSetting.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownInterval)).BeginInit();
             this.groupBoxMeasCH2.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
@@ -187,7 +187,7 @@ namespace IM27xxAppli
             this.groupBoxAdj.SuspendLayout();
             this.tabPageMain.SuspendLayout();
             this.groupBoxSetting.SuspendLayout();
-            this.groupBoxTrigSouce.SuspendLayout();
+            this.groupBoxTrigSource.SuspendLayout();
             this.groupBoxTrigsync.SuspendLayout();
             this.groupBoxTrigSyncDelayAuto.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTrigsync)).BeginInit();
@@ -195,7 +195,7 @@ namespace IM27xxAppli
             this.groupBoxFreq.SuspendLayout();
             this.groupBoxVolt.SuspendLayout();
             this.groupBoxTrigdelay.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTrigldelay)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTrigdelay)).BeginInit();
             this.groupBoxRange.SuspendLayout();
             this.groupBoxSpeed.SuspendLayout();
             this.groupBoxWave.SuspendLayout();
@@ -228,17 +228,17 @@ namespace IM27xxAppli
             this.buttonChangeFormSize.UseVisualStyleBackColor = true;
             this.buttonChangeFormSize.Click += new System.EventHandler(this.buttonChangeFormSize_Click);
             // 
-            // panelMeasDisply_CH1
+            // panelMeasDisplay_CH1
             // 
-            this.panelMeasDisply_CH1.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            resources.ApplyResources(this.panelMeasDisply_CH1, "panelMeasDisply_CH1");
-            this.panelMeasDisply_CH1.Name = "panelMeasDisply_CH1";
+            this.panelMeasDisplay_CH1.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            resources.ApplyResources(this.panelMeasDisplay_CH1, "panelMeasDisplay_CH1");
+            this.panelMeasDisplay_CH1.Name = "panelMeasDisplay_CH1";
             // 
-            // panelMeasDisply_CH2
+            // panelMeasDisplay_CH2
             // 
-            this.panelMeasDisply_CH2.BackColor = System.Drawing.SystemColors.ControlLightLight;
-            resources.ApplyResources(this.panelMeasDisply_CH2, "panelMeasDisply_CH2");
-            this.panelMeasDisply_CH2.Name = "panelMeasDisply_CH2";
+            this.panelMeasDisplay_CH2.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            resources.ApplyResources(this.panelMeasDisplay_CH2, "panelMeasDisplay_CH2");
+            this.panelMeasDisplay_CH2.Name = "panelMeasDisplay_CH2";
             // 
             // groupBoxMeasDisp
             // 
@@ -247,7 +247,7 @@ namespace IM27xxAppli
             this.groupBoxMeasDisp.Controls.Add(this.labelMeasTypeDX);
             this.groupBoxMeasDisp.Controls.Add(this.labelMeasTypeCR);
             this.groupBoxMeasDisp.Controls.Add(this.labelCommunicationTime);
-            this.groupBoxMeasDisp.Controls.Add(this.groupBoxDespSetting);
+            this.groupBoxMeasDisp.Controls.Add(this.groupBoxDispSetting);
             this.groupBoxMeasDisp.Controls.Add(this.groupBoxMeasCH2);
             this.groupBoxMeasDisp.Controls.Add(this.groupBoxMeasCH1);
             resources.ApplyResources(this.groupBoxMeasDisp, "groupBoxMeasDisp");
@@ -273,21 +273,21 @@ namespace IM27xxAppli
             resources.ApplyResources(this.labelCommunicationTime, "labelCommunicationTime");
             this.labelCommunicationTime.Name = "labelCommunicationTime";
             // 
-            // groupBoxDespSetting
+            // groupBoxDispSetting
             // 
-            this.groupBoxDespSetting.Controls.Add(this.label53);
-            this.groupBoxDespSetting.Controls.Add(this.comboBoxMeasFormat);
-            this.groupBoxDespSetting.Controls.Add(this.comboBoxTriggertype);
-            this.groupBoxDespSetting.Controls.Add(this.label3);
-            this.groupBoxDespSetting.Controls.Add(this.label13);
-            this.groupBoxDespSetting.Controls.Add(this.numericUpDownInterval);
-            this.groupBoxDespSetting.Controls.Add(this.label14);
-            this.groupBoxDespSetting.Controls.Add(this.label15);
-            this.groupBoxDespSetting.Controls.Add(this.radioButtonDisplayUpdate_OFF);
-            this.groupBoxDespSetting.Controls.Add(this.radioButtonDisplayUpdate_ON);
-            resources.ApplyResources(this.groupBoxDespSetting, "groupBoxDespSetting");
-            this.groupBoxDespSetting.Name = "groupBoxDespSetting";
-            this.groupBoxDespSetting.TabStop = false;
+            this.groupBoxDispSetting.Controls.Add(this.label53);
+            this.groupBoxDispSetting.Controls.Add(this.comboBoxMeasFormat);
+            this.groupBoxDispSetting.Controls.Add(this.comboBoxTriggertype);
+            this.groupBoxDispSetting.Controls.Add(this.label3);
+            this.groupBoxDispSetting.Controls.Add(this.label13);
+            this.groupBoxDispSetting.Controls.Add(this.numericUpDownInterval);
+            this.groupBoxDispSetting.Controls.Add(this.label14);
+            this.groupBoxDispSetting.Controls.Add(this.label15);
+            this.groupBoxDispSetting.Controls.Add(this.radioButtonDisplayUpdate_OFF);
+            this.groupBoxDispSetting.Controls.Add(this.radioButtonDisplayUpdate_ON);
+            resources.ApplyResources(this.groupBoxDispSetting, "groupBoxDispSetting");
+            this.groupBoxDispSetting.Name = "groupBoxDispSetting";
+            this.groupBoxDispSetting.TabStop = false;
             // 
             // label53
             // 
@@ -375,7 +375,7 @@ namespace IM27xxAppli
             // groupBoxMeasCH2
             // 
             this.groupBoxMeasCH2.ContextMenuStrip = this.contextMenuStrip1;
-            this.groupBoxMeasCH2.Controls.Add(this.panelMeasDisply_CH2);
+            this.groupBoxMeasCH2.Controls.Add(this.panelMeasDisplay_CH2);
             resources.ApplyResources(this.groupBoxMeasCH2, "groupBoxMeasCH2");
             this.groupBoxMeasCH2.Name = "groupBoxMeasCH2";
             this.groupBoxMeasCH2.TabStop = false;
@@ -397,7 +397,7 @@ namespace IM27xxAppli
             // groupBoxMeasCH1
             // 
             this.groupBoxMeasCH1.ContextMenuStrip = this.contextMenuStrip1;
-            this.groupBoxMeasCH1.Controls.Add(this.panelMeasDisply_CH1);
+            this.groupBoxMeasCH1.Controls.Add(this.panelMeasDisplay_CH1);
             resources.ApplyResources(this.groupBoxMeasCH1, "groupBoxMeasCH1");
             this.groupBoxMeasCH1.Name = "groupBoxMeasCH1";
             this.groupBoxMeasCH1.TabStop = false;
@@ -652,7 +652,7 @@ namespace IM27xxAppli
             this.groupBoxTime.Controls.Add(this.textBoxTimeSet);
             this.groupBoxTime.Controls.Add(this.radioButtonTimeSelf);
             this.groupBoxTime.Controls.Add(this.radioButtonTimeNow);
-            this.groupBoxTime.Controls.Add(this.textBoxDeta);
+            this.groupBoxTime.Controls.Add(this.textBoxDate);
             this.groupBoxTime.Controls.Add(this.buttonTimeWrite);
             resources.ApplyResources(this.groupBoxTime, "groupBoxTime");
             this.groupBoxTime.Name = "groupBoxTime";
@@ -693,10 +693,10 @@ namespace IM27xxAppli
             this.radioButtonTimeNow.UseVisualStyleBackColor = true;
             this.radioButtonTimeNow.CheckedChanged += new System.EventHandler(this.radioButtonTimeNow_CheckedChanged);
             // 
-            // textBoxDeta
+            // textBoxDate
             // 
-            resources.ApplyResources(this.textBoxDeta, "textBoxDeta");
-            this.textBoxDeta.Name = "textBoxDeta";
+            resources.ApplyResources(this.textBoxDate, "textBoxDate");
+            this.textBoxDate.Name = "textBoxDate";
             // 
             // buttonTimeWrite
             // 
@@ -753,13 +753,13 @@ namespace IM27xxAppli
             this.groupBoxLan.Controls.Add(this.buttonSet);
             this.groupBoxLan.Controls.Add(this.label11);
             this.groupBoxLan.Controls.Add(this.labelMAC);
-            this.groupBoxLan.Controls.Add(this.textBoxGatway);
+            this.groupBoxLan.Controls.Add(this.textBoxGateway);
             this.groupBoxLan.Controls.Add(this.label24);
             this.groupBoxLan.Controls.Add(this.numericUpDownPort);
             this.groupBoxLan.Controls.Add(this.textBoxSubnetmask);
             this.groupBoxLan.Controls.Add(this.label25);
             this.groupBoxLan.Controls.Add(this.label23);
-            this.groupBoxLan.Controls.Add(this.textBoxIPadress);
+            this.groupBoxLan.Controls.Add(this.textBoxIPaddress);
             this.groupBoxLan.Controls.Add(this.label22);
             resources.ApplyResources(this.groupBoxLan, "groupBoxLan");
             this.groupBoxLan.Name = "groupBoxLan";
@@ -783,11 +783,11 @@ namespace IM27xxAppli
             resources.ApplyResources(this.labelMAC, "labelMAC");
             this.labelMAC.Name = "labelMAC";
             // 
-            // textBoxGatway
+            // textBoxGateway
             // 
-            resources.ApplyResources(this.textBoxGatway, "textBoxGatway");
-            this.textBoxGatway.Name = "textBoxGatway";
-            this.toolTipReset.SetToolTip(this.textBoxGatway, resources.GetString("textBoxGatway.ToolTip"));
+            resources.ApplyResources(this.textBoxGateway, "textBoxGateway");
+            this.textBoxGateway.Name = "textBoxGateway";
+            this.toolTipReset.SetToolTip(this.textBoxGateway, resources.GetString("textBoxGateway.ToolTip"));
             // 
             // label24
             // 
@@ -831,11 +831,11 @@ namespace IM27xxAppli
             resources.ApplyResources(this.label23, "label23");
             this.label23.Name = "label23";
             // 
-            // textBoxIPadress
+            // textBoxIPaddress
             // 
-            resources.ApplyResources(this.textBoxIPadress, "textBoxIPadress");
-            this.textBoxIPadress.Name = "textBoxIPadress";
-            this.toolTipReset.SetToolTip(this.textBoxIPadress, resources.GetString("textBoxIPadress.ToolTip"));
+            resources.ApplyResources(this.textBoxIPaddress, "textBoxIPaddress");
+            this.textBoxIPaddress.Name = "textBoxIPaddress";
+            this.toolTipReset.SetToolTip(this.textBoxIPaddress, resources.GetString("textBoxIPaddress.ToolTip"));
             // 
             // label22
             // 
@@ -911,7 +911,7 @@ namespace IM27xxAppli
             // 
             this.groupBoxSetting.ContextMenuStrip = this.contextMenuStrip1;
             this.groupBoxSetting.Controls.Add(this.panelSettingControl);
-            this.groupBoxSetting.Controls.Add(this.groupBoxTrigSouce);
+            this.groupBoxSetting.Controls.Add(this.groupBoxTrigSource);
             this.groupBoxSetting.Controls.Add(this.groupBoxTrigsync);
             this.groupBoxSetting.Controls.Add(this.groupBoxCircuit);
             this.groupBoxSetting.Controls.Add(this.groupBoxFreq);
@@ -928,13 +928,13 @@ namespace IM27xxAppli
             resources.ApplyResources(this.panelSettingControl, "panelSettingControl");
             this.panelSettingControl.Name = "panelSettingControl";
             // 
-            // groupBoxTrigSouce
+            // groupBoxTrigSource
             // 
-            this.groupBoxTrigSouce.Controls.Add(this.comboBoxTrigSource);
-            resources.ApplyResources(this.groupBoxTrigSouce, "groupBoxTrigSouce");
-            this.groupBoxTrigSouce.Name = "groupBoxTrigSouce";
-            this.groupBoxTrigSouce.TabStop = false;
-            this.toolTipReset.SetToolTip(this.groupBoxTrigSouce, resources.GetString("groupBoxTrigSouce.ToolTip"));
+            this.groupBoxTrigSource.Controls.Add(this.comboBoxTrigSource);
+            resources.ApplyResources(this.groupBoxTrigSource, "groupBoxTrigSource");
+            this.groupBoxTrigSource.Name = "groupBoxTrigSource";
+            this.groupBoxTrigSource.TabStop = false;
+            this.toolTipReset.SetToolTip(this.groupBoxTrigSource, resources.GetString("groupBoxTrigSource.ToolTip"));
             // 
             // comboBoxTrigSource
             // 
@@ -1144,7 +1144,7 @@ namespace IM27xxAppli
             // 
             this.groupBoxTrigdelay.Controls.Add(this.label5);
             this.groupBoxTrigdelay.Controls.Add(this.radioButtonTrigdelayOFF);
-            this.groupBoxTrigdelay.Controls.Add(this.numericUpDownTrigldelay);
+            this.groupBoxTrigdelay.Controls.Add(this.numericUpDownTrigdelay);
             this.groupBoxTrigdelay.Controls.Add(this.radioButtonTrigdelayON);
             resources.ApplyResources(this.groupBoxTrigdelay, "groupBoxTrigdelay");
             this.groupBoxTrigdelay.Name = "groupBoxTrigdelay";
@@ -1166,22 +1166,22 @@ namespace IM27xxAppli
             this.radioButtonTrigdelayOFF.UseVisualStyleBackColor = false;
             this.radioButtonTrigdelayOFF.CheckedChanged += new System.EventHandler(this.radioButtonTrigdelayOFF_CheckedChanged);
             // 
-            // numericUpDownTrigldelay
+            // numericUpDownTrigdelay
             // 
-            this.numericUpDownTrigldelay.DecimalPlaces = 4;
-            this.numericUpDownTrigldelay.Increment = new decimal(new int[] {
+            this.numericUpDownTrigdelay.DecimalPlaces = 4;
+            this.numericUpDownTrigdelay.Increment = new decimal(new int[] {
             1,
             0,
             0,
             262144});
-            resources.ApplyResources(this.numericUpDownTrigldelay, "numericUpDownTrigldelay");
-            this.numericUpDownTrigldelay.Maximum = new decimal(new int[] {
+            resources.ApplyResources(this.numericUpDownTrigdelay, "numericUpDownTrigdelay");
+            this.numericUpDownTrigdelay.Maximum = new decimal(new int[] {
             9999,
             0,
             0,
             262144});
-            this.numericUpDownTrigldelay.Name = "numericUpDownTrigldelay";
-            this.numericUpDownTrigldelay.ValueChanged += new System.EventHandler(this.numericUpDownTrigldelay_ValueChanged);
+            this.numericUpDownTrigdelay.Name = "numericUpDownTrigdelay";
+            this.numericUpDownTrigdelay.ValueChanged += new System.EventHandler(this.numericUpDownTrigdelay_ValueChanged);
             // 
             // radioButtonTrigdelayON
             // 
@@ -1550,8 +1550,8 @@ namespace IM27xxAppli
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_Main_KeyDown);
             this.groupBoxMeasDisp.ResumeLayout(false);
             this.groupBoxMeasDisp.PerformLayout();
-            this.groupBoxDespSetting.ResumeLayout(false);
-            this.groupBoxDespSetting.PerformLayout();
+            this.groupBoxDispSetting.ResumeLayout(false);
+            this.groupBoxDispSetting.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownInterval)).EndInit();
             this.groupBoxMeasCH2.ResumeLayout(false);
             this.contextMenuStrip1.ResumeLayout(false);
@@ -1584,7 +1584,7 @@ namespace IM27xxAppli
             this.groupBoxAdj.ResumeLayout(false);
             this.tabPageMain.ResumeLayout(false);
             this.groupBoxSetting.ResumeLayout(false);
-            this.groupBoxTrigSouce.ResumeLayout(false);
+            this.groupBoxTrigSource.ResumeLayout(false);
             this.groupBoxTrigsync.ResumeLayout(false);
             this.groupBoxTrigsync.PerformLayout();
             this.groupBoxTrigSyncDelayAuto.ResumeLayout(false);
@@ -1598,7 +1598,7 @@ namespace IM27xxAppli
             this.groupBoxVolt.PerformLayout();
             this.groupBoxTrigdelay.ResumeLayout(false);
             this.groupBoxTrigdelay.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTrigldelay)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTrigdelay)).EndInit();
             this.groupBoxRange.ResumeLayout(false);
             this.groupBoxSpeed.ResumeLayout(false);
             this.groupBoxSpeed.PerformLayout();

@@ -20,9 +20,9 @@ namespace IM27xxAppli
         bool flag_DuringMeasChangeSetting = false;
         bool flag_Full = true;
 
-        bool flag_SettingChang = true;
-        bool flag_SettingChang_Wave = true;
-        bool flag_SettingChang_Circuit = true;
+        bool flag_SettingChange = true;
+        bool flag_SettingChange_Wave = true;
+        bool flag_SettingChange_Circuit = true;
 
         //表示設定系
         Form_Version from_Version;
@@ -97,13 +97,13 @@ namespace IM27xxAppli
         private Label label3;
         public ComboBox comboBoxMeasFormat;
         private Label label53;
-        private Panel panelMeasDisply_CH1;
-        private Panel panelMeasDisply_CH2;
+        private Panel panelMeasDisplay_CH1;
+        private Panel panelMeasDisplay_CH2;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem versionToolStripMenuItem;
         public Button buttonTrigger;
-        public GroupBox groupBoxDespSetting;
+        public GroupBox groupBoxDispSetting;
         public RadioButton radioButtonDisplayUpdate_OFF;
         private TabPage tabPageCommand;
         private GroupBox groupBoxTimeout;
@@ -126,7 +126,7 @@ namespace IM27xxAppli
         private TextBox textBoxTimeSet;
         private RadioButton radioButtonTimeSelf;
         private RadioButton radioButtonTimeNow;
-        private TextBox textBoxDeta;
+        private TextBox textBoxDate;
         private Button buttonTimeWrite;
         private GroupBox groupBoxReset;
         private Button buttonResetSystem;
@@ -135,13 +135,13 @@ namespace IM27xxAppli
         private Button buttonSet;
         private Label label11;
         private Label labelMAC;
-        private TextBox textBoxGatway;
+        private TextBox textBoxGateway;
         private Label label24;
         private NumericUpDown numericUpDownPort;
         private TextBox textBoxSubnetmask;
         private Label label25;
         private Label label23;
-        private TextBox textBoxIPadress;
+        private TextBox textBoxIPaddress;
         private Label label22;
         private TabPage tabPageADJ;
         private TabPage tabPageMain;
@@ -153,7 +153,7 @@ namespace IM27xxAppli
         private GroupBox groupBoxTrigdelay;
         private Label label5;
         private RadioButton radioButtonTrigdelayOFF;
-        private NumericUpDown numericUpDownTrigldelay;
+        private NumericUpDown numericUpDownTrigdelay;
         private RadioButton radioButtonTrigdelayON;
         private GroupBox groupBoxSpeed;
         private GroupBox groupBoxWave;
@@ -198,7 +198,7 @@ namespace IM27xxAppli
         private Label labelMeasTypeDX;
         private Label labelMeasTypeCR;
         private TabPage tabPagePanel;
-        private GroupBox groupBoxTrigSouce;
+        private GroupBox groupBoxTrigSource;
         private ComboBox comboBoxTrigSource;
         private Label label2;
         private DataGridView dataGridViewPanel;
@@ -271,8 +271,8 @@ namespace IM27xxAppli
             ctrl_AC_CH1.Init(CH.CH1);
             ctrl_AC_CH2.Init(CH.CH2);
 
-            panelMeasDisply_CH1.Controls.Add(ctrl_AC_CH1);
-            panelMeasDisply_CH2.Controls.Add(ctrl_AC_CH2);
+            panelMeasDisplay_CH1.Controls.Add(ctrl_AC_CH1);
+            panelMeasDisplay_CH2.Controls.Add(ctrl_AC_CH2);
 
             ctrl_CCheck = new UserControlContactCheck(this);
             ctrl_FShift = new UserControlFreqShift(this);
@@ -486,8 +486,8 @@ namespace IM27xxAppli
 
         }
 
-        public void Setflag_SettingChang(bool flag) { flag_SettingChang = flag; }
-        public bool Getflag_SettingChang() { return flag_SettingChang; }
+        public void Setflag_SettingChange(bool flag) { flag_SettingChange = flag; }
+        public bool Getflag_SettingChange() { return flag_SettingChange; }
 
         private void Form_Main_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -543,23 +543,23 @@ namespace IM27xxAppli
             try { this.Invoke(new Delegate(MeasurementDrawing)); }
             catch { }
         }
-        public void syncRengCH1_Invoke()
+        public void syncRangeCH1_Invoke()
         {
-            try { this.Invoke(new Delegate(syncRengCH1)); }
+            try { this.Invoke(new Delegate(syncRangeCH1)); }
             catch { }
         }
-        public void syncRengCH2_Invoke()
+        public void syncRangeCH2_Invoke()
         {
-            try { this.Invoke(new Delegate(syncRengCH2)); }
+            try { this.Invoke(new Delegate(syncRangeCH2)); }
             catch { }
         }
         #endregion
-        private void syncRengCH1()
+        private void syncRangeCH1()
         {
             setting.SyncStart( SYNCTYPE.RANGE, CH.CH1, ADJUSTMODE.OPEN);
         }
 
-        private void syncRengCH2()
+        private void syncRangeCH2()
         {
             setting.SyncStart( SYNCTYPE.RANGE, CH.CH2, ADJUSTMODE.OPEN);
         }
@@ -586,7 +586,7 @@ namespace IM27xxAppli
         {
             tabPageCommand.Enabled = true;
             tabPageMain.Enabled = true;
-            groupBoxDespSetting.Enabled = true;
+            groupBoxDispSetting.Enabled = true;
             buttonTrigger.Enabled = true;
         }
         private void FormDisable()
@@ -596,7 +596,7 @@ namespace IM27xxAppli
             radioButtonDisplayUpdate_OFF.Checked = true;
             tabPageCommand.Enabled = false;
             tabPageMain.Enabled = false;
-            groupBoxDespSetting.Enabled = false;
+            groupBoxDispSetting.Enabled = false;
             buttonTrigger.Enabled = false;
         }
 
@@ -813,7 +813,7 @@ namespace IM27xxAppli
             }
             return true;
         }
-        public bool GetDebugPameter()
+        public bool GetDebugParameter()
         {
             string read_str = "";
 

@@ -297,12 +297,12 @@ namespace IM27xxAppli
 				settingData.Set(setting, para);
 				// The string form is the command text for this index, e.g. FREQ index 1 on IM2706
 				// is stored as "1000000".
-				settingDataString.Set(setting, paramStr.SetingCommandPara[(int)setting][para]);
+				settingDataString.Set(setting, paramStr.SettingCommandPara[(int)setting][para]);
 			}
 			else if(cH == CH.CH2)
 			{
 				settingData_CH2.Set(setting, para);
-				settingDataString_CH2.Set(setting, paramStr.SetingCommandPara[(int)setting][para]);
+				settingDataString_CH2.Set(setting, paramStr.SettingCommandPara[(int)setting][para]);
 			}
 		}
 
@@ -672,9 +672,9 @@ namespace IM27xxAppli
 			{
 				// When a string appears more than once in the row, the last matching index is
 				// returned; on no match paraNum keeps its incoming value.
-				for (int j = 0; j < paramStr.SetingCommandPara[(int)setting].Count(); j++)
+				for (int j = 0; j < paramStr.SettingCommandPara[(int)setting].Count(); j++)
 				{
-					if (paraStr == (paramStr.SetingCommandPara[(int)setting][j]))
+					if (paraStr == (paramStr.SettingCommandPara[(int)setting][j]))
 					{
 						paraNum = j ;
 						ret = true;

@@ -61,7 +61,7 @@ namespace IM27xxAppli
 			{
 				// The int parameter is turned into the command string through the row for this
 				// setting, so para must be a valid index into that row.
-				if (cCommandSetGet.Set(comParamStr.SetingCommandPara[(int)setting][para], cH))
+				if (cCommandSetGet.Set(comParamStr.SettingCommandPara[(int)setting][para], cH))
 				{
 					// The stored value and screen are updated only after the instrument accepted
 					// the command; a failed send leaves both unchanged.

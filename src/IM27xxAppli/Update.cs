@@ -336,7 +336,7 @@ namespace IM27xxAppli
             return version;
         }
 
-        int GetVersionInterger(string _str_brilavel_ver)
+        int GetVersionInteger(string _str_brilavel_ver)
         {
             int ver = 0;
             if (!Regex.IsMatch(_str_brilavel_ver, @"V\d{1}.\d{2}", RegexOptions.IgnoreCase))

@@ -27,7 +27,7 @@ namespace IM27xxAppli
         private Form_Main mainForm;
         private int adjustNum;
         private string[] adjustMode_str = new string[] { "OPEN ", "SHORT", "LOAD " };
-        private bool flag_SettingChang = true;
+        private bool flag_SettingChange = true;
         public UserControlAdjust(Form_Main mainForm)
         {
             InitializeComponent();
@@ -151,7 +151,7 @@ namespace IM27xxAppli
         {
             // Suppress the CheckedChanged handlers while the radio buttons are set from device
             // state, so reflecting the current setting does not write it back to the instrument.
-            flag_SettingChang = false;
+            flag_SettingChange = false;
             if (oFFON == OFFON.OFF)
             {
                 radioButtonOFF.Checked = true;
@@ -160,7 +160,7 @@ namespace IM27xxAppli
             {
                 radioButtonON.Checked = true;
             }
-            flag_SettingChang = true;
+            flag_SettingChange = true;
         }
         public bool SetAdjDate(string date)
         {
@@ -271,14 +271,14 @@ namespace IM27xxAppli
             // Runs only for a user change: the control must be focusable, the change must not come
             // from SetState, and only the newly checked button acts, since unchecking the other
             // button raises CheckedChanged too.
-            if (!CanFocus || !flag_SettingChang || !radioButtonOFF.Checked) return;
+            if (!CanFocus || !flag_SettingChange || !radioButtonOFF.Checked) return;
             mainForm.changeState_setting(0, adjustcH);
             mainForm.SyncOpenShortValid(adjustcH, adjustMode);
         }
 
         private void radioButtonON_CheckedChanged(object sender, EventArgs e)
         {
-            if (!CanFocus || !flag_SettingChang || !radioButtonON.Checked) return;
+            if (!CanFocus || !flag_SettingChange || !radioButtonON.Checked) return;
             mainForm.changeState_setting(1, adjustcH);
             mainForm.SyncOpenShortValid(adjustcH, adjustMode);
         }

@@ -49,7 +49,7 @@ namespace IM27xxAppli
             this.labelCircuit = new System.Windows.Forms.Label();
             this.labelFreq = new System.Windows.Forms.Label();
             this.labelDate = new System.Windows.Forms.Label();
-            this.labelVaild = new System.Windows.Forms.Label();
+            this.labelValid = new System.Windows.Forms.Label();
             this.groupBoxData = new System.Windows.Forms.GroupBox();
             this.labelAdjust_PH = new System.Windows.Forms.Label();
             this.labelAdjust_Z = new System.Windows.Forms.Label();
@@ -198,11 +198,11 @@ namespace IM27xxAppli
             this.labelDate.Name = "labelDate";
             this.toolTip1.SetToolTip(this.labelDate, resources.GetString("labelDate.ToolTip"));
             // 
-            // labelVaild
+            // labelValid
             // 
-            this.labelVaild.BackColor = System.Drawing.Color.DodgerBlue;
-            resources.ApplyResources(this.labelVaild, "labelVaild");
-            this.labelVaild.Name = "labelVaild";
+            this.labelValid.BackColor = System.Drawing.Color.DodgerBlue;
+            resources.ApplyResources(this.labelValid, "labelValid");
+            this.labelValid.Name = "labelValid";
             // 
             // groupBoxData
             // 
@@ -252,7 +252,7 @@ namespace IM27xxAppli
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.buttonReloadCorrVal);
             this.Controls.Add(this.groupBoxData);
-            this.Controls.Add(this.labelVaild);
+            this.Controls.Add(this.labelValid);
             this.Controls.Add(this.groupBoxLoadSetting);
             this.Controls.Add(this.groupBoxEXEC);
             this.Controls.Add(this.radioButtonOFF);
@@ -290,7 +290,7 @@ namespace IM27xxAppli
         private System.Windows.Forms.Label labelCircuit;
         private System.Windows.Forms.Label labelFreq;
         private System.Windows.Forms.Label labelDate;
-        private System.Windows.Forms.Label labelVaild;
+        private System.Windows.Forms.Label labelValid;
         private System.Windows.Forms.GroupBox groupBoxData;
         private System.Windows.Forms.Label labelAdjust_PH;
         private System.Windows.Forms.Label labelAdjust_Z;

@@ -12,7 +12,7 @@ namespace IM27xxAppli
         private Form_Message form_Message;
         private CH adjustcH;
         private Form_Main mainForm;
-        private bool flag_SettingChang = true;
+        private bool flag_SettingChange = true;
 
 
 
@@ -146,12 +146,12 @@ namespace IM27xxAppli
             }
         }
         /// <summary>
-        /// flag_SettingChang is cleared while the radio buttons are set, so the CheckedChanged
+        /// flag_SettingChange is cleared while the radio buttons are set, so the CheckedChanged
         /// handler does not send the new state back to the device. It is set again afterwards.
         /// </summary>
         public void SetState(OFFON offon)
         {
-            flag_SettingChang = false;
+            flag_SettingChange = false;
             if (offon == OFFON.OFF)
             {
                 this.radioButtonOFF.Checked = true;
@@ -160,7 +160,7 @@ namespace IM27xxAppli
             {
                 this.radioButtonON.Checked = true;
             }
-            flag_SettingChang = true;
+            flag_SettingChange = true;
         }
 
 
@@ -300,19 +300,19 @@ namespace IM27xxAppli
             bool flag = true;
             if (state == OFFON.OFF)
             {
-                labelVaild.Text = IM27xxAppli.Properties.Resources.Invalid;
-                labelVaild.BackColor = Color.LightGray;
+                labelValid.Text = IM27xxAppli.Properties.Resources.Invalid;
+                labelValid.BackColor = Color.LightGray;
             }
             else if (valid == OFFON.OFF)
             {
-                labelVaild.Text = IM27xxAppli.Properties.Resources.Invalid;
-                labelVaild.BackColor = Color.Salmon;
+                labelValid.Text = IM27xxAppli.Properties.Resources.Invalid;
+                labelValid.BackColor = Color.Salmon;
 
             }
             else
             {
-                labelVaild.Text = IM27xxAppli.Properties.Resources.validity;
-                labelVaild.BackColor = Color.DeepSkyBlue;
+                labelValid.Text = IM27xxAppli.Properties.Resources.validity;
+                labelValid.BackColor = Color.DeepSkyBlue;
             }
 
             return flag;
@@ -363,7 +363,7 @@ namespace IM27xxAppli
             
             // Only user changes reach the device. SetState clears this flag while it sets the
             // buttons from code.
-            if (flag_SettingChang)
+            if (flag_SettingChange)
             {
                 if (this.radioButtonON.Checked)
                 {
@@ -384,7 +384,7 @@ namespace IM27xxAppli
             // SetInit before the panel is shown leaves the labels as the designer set them.
             if (!CanFocus)            return;
 
-            if (flag_SettingChang)
+            if (flag_SettingChange)
             {
                 if (comboBoxFormat.SelectedIndex == 0)
                 {

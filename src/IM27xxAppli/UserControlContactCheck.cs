@@ -44,10 +44,10 @@ namespace IM27xxAppli
 
             // フォーカスあるかどうか
             // またはフォームロード終了チェック
-            if (!this.CanFocus || !mainForm.Getflag_SettingChang())
+            if (!this.CanFocus || !mainForm.Getflag_SettingChange())
             {
                 // ユーザー操作以外：処理をしない
-                mainForm.Setflag_SettingChang(true);
+                mainForm.Setflag_SettingChange(true);
                 return;
             }
 
@@ -83,10 +83,10 @@ namespace IM27xxAppli
             //
             // フォーカスあるかどうか	またはフォームロード終了チェック
             //
-            if (!this.CanFocus || !mainForm.Getflag_SettingChang())
+            if (!this.CanFocus || !mainForm.Getflag_SettingChange())
             {
                 // ユーザー操作以外：処理をしない
-                mainForm.Setflag_SettingChang(true);
+                mainForm.Setflag_SettingChange(true);
                 return;
             }
 

@@ -309,7 +309,7 @@ namespace IM27xxAppli
         /// 測定画面の表示タイプを変更
         /// </summary>
         /// <param name="type"></param>
-        public void ChangeDisplyType(DISPTYPE type)
+        public void ChangeDisplayType(DISPTYPE type)
         {
             // A DISPTYPE value outside the three cases leaves the previous display type unchanged.
             switch (type)

@@ -77,7 +77,7 @@ namespace IM27xxAppli.Tests
                     Assert.Equal(Properties.Resources.AdjOK, fx.Boxes[1]);
                     Assert.Contains("CORR:LOAD CH1,1e-9,0.5,CD", fx.Meter.Log);
                     Assert.Equal(Properties.Resources.ReferenceValue1 + "+1.00000E-09", Field<Label>(load, "labelRefData1").Text);
-                    Assert.Equal(Properties.Resources.validity, Field<Label>(load, "labelVaild").Text);
+                    Assert.Equal(Properties.Resources.validity, Field<Label>(load, "labelValid").Text);
                     Assert.Equal(Properties.Resources.FREQ + ": 1 kHz", Field<Label>(load, "labelFreq").Text);
                 });
             }

@@ -34,7 +34,7 @@ namespace IM27xxAppli.Tests
                     Assert.Equal("ON", meter.Get("CIRC:AUTO"));
                     Check(m, "radioButtonTrigdelayON");
                     Assert.Equal("ON", meter.Get("TRIG:DEL:STAT"));
-                    Field<NumericUpDown>(m, "numericUpDownTrigldelay").Value = 0.0125m;
+                    Field<NumericUpDown>(m, "numericUpDownTrigdelay").Value = 0.0125m;
                     Assert.Equal("0.0125", meter.Get("TRIG:DEL"));
                     Check(m, "radioButtonTrigsyncON");
                     Assert.Equal("ON", meter.Get("FACT:SSO"));
@@ -180,14 +180,14 @@ namespace IM27xxAppli.Tests
         public void EachRowIndexStandsForItsCommandString(string model)
         {
             ComParamStr param = model == "IM2704" ? (ComParamStr)new ComParamStrIM2704() : new ComParamStrIM2706();
-            Assert.Equal(param.ParamEndNum + 1, param.SetingCommandPara.Length);
-            Assert.Equal(new[] { "FAST", "MEDIUM", "SLOW", "MANUAL" }, param.SetingCommandPara[(int)SETTING.SPEED]);
-            Assert.Equal(new[] { "SERIAL", "PARALLEL" }, param.SetingCommandPara[(int)SETTING.CIRCUIT]);
-            Assert.Equal(new[] { "IMMEDIATE", "EXTERNAL" }, param.SetingCommandPara[(int)SETTING.TRIGSOURCE]);
-            Assert.Equal(model == "IM2704" ? new[] { "120", "1000" } : new[] { "1000", "1000000" }, param.SetingCommandPara[(int)SETTING.FREQ]);
-            Assert.Equal(model == "IM2704" ? "100" : "-3", param.SetingCommandPara[(int)SETTING.PECULIAR2][0]);
-            Assert.Equal("0.5", param.SetingCommandPara[(int)SETTING.VOLT][(int)VOLT.VOLT_05V]);
-            Assert.Equal("ON", param.SetingCommandPara[(int)SETTING.OUTPUT][(int)OFFON.ON]);
+            Assert.Equal(param.ParamEndNum + 1, param.SettingCommandPara.Length);
+            Assert.Equal(new[] { "FAST", "MEDIUM", "SLOW", "MANUAL" }, param.SettingCommandPara[(int)SETTING.SPEED]);
+            Assert.Equal(new[] { "SERIAL", "PARALLEL" }, param.SettingCommandPara[(int)SETTING.CIRCUIT]);
+            Assert.Equal(new[] { "IMMEDIATE", "EXTERNAL" }, param.SettingCommandPara[(int)SETTING.TRIGSOURCE]);
+            Assert.Equal(model == "IM2704" ? new[] { "120", "1000" } : new[] { "1000", "1000000" }, param.SettingCommandPara[(int)SETTING.FREQ]);
+            Assert.Equal(model == "IM2704" ? "100" : "-3", param.SettingCommandPara[(int)SETTING.PECULIAR2][0]);
+            Assert.Equal("0.5", param.SettingCommandPara[(int)SETTING.VOLT][(int)VOLT.VOLT_05V]);
+            Assert.Equal("ON", param.SettingCommandPara[(int)SETTING.OUTPUT][(int)OFFON.ON]);
         }
     }
 }

@@ -50,10 +50,10 @@ namespace IM27xxAppli.Tests
                 {
                     Tab(m, "tabPageSYS");
                     Field<RadioButton>(m, "radioButtonTimeSelf").Checked = true;
-                    Field<TextBox>(m, "textBoxDeta").Text = "2031/02";
+                    Field<TextBox>(m, "textBoxDate").Text = "2031/02";
                     Field<TextBox>(m, "textBoxTimeSet").Text = "10:20:30";
                     Click(m, "buttonTimeWrite");
-                    Field<TextBox>(m, "textBoxDeta").Text = "2031/02/03";
+                    Field<TextBox>(m, "textBoxDate").Text = "2031/02/03";
                     Click(m, "buttonTimeWrite");
                     Click(m, "buttonTimeRead");
                     Assert.StartsWith("31/02/03 10:20:3", Field<TextBox>(m, "textBoxTime").Text);
@@ -97,7 +97,7 @@ namespace IM27xxAppli.Tests
                 fx.OnMainScreen(m =>
                 {
                     Tab(m, "tabPageSYS");
-                    Field<TextBox>(m, "textBoxIPadress").Text = "127.0.0.1";
+                    Field<TextBox>(m, "textBoxIPaddress").Text = "127.0.0.1";
                     Field<NumericUpDown>(m, "numericUpDownPort").Value = newPort;
                     Click(m, "buttonSet");
                 }, m =>

@@ -212,12 +212,12 @@ namespace IM27xxAppli
             int output = (int)CIRCUIT.SER;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang_Circuit)
+            if (!this.CanFocus || !flag_SettingChange_Circuit)
             {
                 // Shared pattern in these handlers: a false flag means the event came from code,
                 // not from the user. The event is swallowed once and the flag is re-armed. Callers
                 // clear the flag just before changing a control from code.
-                flag_SettingChang_Circuit = true;
+                flag_SettingChange_Circuit = true;
                 return;
             }
 
@@ -230,7 +230,7 @@ namespace IM27xxAppli
             // control with the stored value does not send it again.
             if (!setting.SettingChange(SETTING.CIRCUIT, output, CH.CH1))
             {
-                flag_SettingChang_Circuit = false;
+                flag_SettingChange_Circuit = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 int set = 0;
@@ -241,7 +241,7 @@ namespace IM27xxAppli
 
             // Clears the AUTO checkbox handler's flag, so the UI update from this sync is not sent
             // back to the instrument.
-            flag_SettingChang = false;
+            flag_SettingChange = false;
             setting.SyncStart(SYNCTYPE.CIRCUIT_AUTO, CH.CH1, ADJUSTMODE.OPEN);
             // CH.BOTH because load-correction validity on both channels depends on the circuit.
             setting.SyncStart(SYNCTYPE.ADJUST_LOAD_VALID, CH.BOTH, ADJUSTMODE.OPEN);
@@ -262,9 +262,9 @@ namespace IM27xxAppli
             int output = (int)CIRCUIT.SER;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -277,7 +277,7 @@ namespace IM27xxAppli
             // without a resend.
             if (!setting.SettingChange(SETTING.CIRCUIT_AUTO, output, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 int set = 0;
@@ -288,7 +288,7 @@ namespace IM27xxAppli
 
             // The circuit radio buttons may be changed by the sync, so their handler's flag is
             // cleared first.
-            flag_SettingChang_Circuit = false;
+            flag_SettingChange_Circuit = false;
             setting.SyncStart(SYNCTYPE.CIRCUIT, CH.CH1, ADJUSTMODE.OPEN);
             setting.SyncStart(SYNCTYPE.ADJUST_LOAD_VALID, CH.BOTH, ADJUSTMODE.OPEN);
         }
@@ -303,9 +303,9 @@ namespace IM27xxAppli
             int wk = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -318,7 +318,7 @@ namespace IM27xxAppli
             // must match that array.
             if (!setting.SettingChange(SETTING.FREQ, wk, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.FREQ, ref old, CH.CH1);
@@ -331,9 +331,9 @@ namespace IM27xxAppli
 
             // Each flag is cleared right before the sync that may move its control. Range uses the
             // shared flag and Wave has its own flag.
-            flag_SettingChang = false;
+            flag_SettingChange = false;
             setting.SyncStart(SYNCTYPE.RANGE, CH.CH1, ADJUSTMODE.OPEN);
-            flag_SettingChang_Wave = false;
+            flag_SettingChange_Wave = false;
             setting.SyncStart(SYNCTYPE.WAVE, CH.CH1, ADJUSTMODE.OPEN);
             // Open and short correction validity both depend on frequency, and both are refreshed
             // for both channels.
@@ -345,7 +345,7 @@ namespace IM27xxAppli
             // frequency, so the circuit radios are synced.
             if (checkBoxCIRCUIT_AUTO.Checked)
             {
-                flag_SettingChang_Circuit = false;
+                flag_SettingChange_Circuit = false;
                 setting.SyncStart(SYNCTYPE.CIRCUIT, CH.CH1, ADJUSTMODE.OPEN);
             }
 
@@ -360,15 +360,15 @@ namespace IM27xxAppli
             decimal set = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
                 // Unlike most handlers, a code-driven range change also refreshes the trigger-sync
                 // total, because range affects that total.
-                if (!flag_SettingChang)
+                if (!flag_SettingChange)
                 {
                     setting.SyncStart(SYNCTYPE.TRIGSYNCTOTAL, CH.CH1, ADJUSTMODE.OPEN);
                 }
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -380,7 +380,7 @@ namespace IM27xxAppli
             // 0 is sent as range 1.
             if (!setting.SettingChange(SETTING.RANGE, (decimal)comboBoxRange.SelectedIndex + 1, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
                 setting.SettingDataGet(SETTING.RANGE, ref set, CH.CH1);
                 changeRange(set, CH.CH1);
@@ -392,7 +392,7 @@ namespace IM27xxAppli
             // In circuit AUTO, the chosen circuit can depend on range, so it is synced.
             if (checkBoxCIRCUIT_AUTO.Checked)
             {
-                flag_SettingChang_Circuit = false;
+                flag_SettingChange_Circuit = false;
                 setting.SyncStart(SYNCTYPE.CIRCUIT, CH.CH1, ADJUSTMODE.OPEN);
             }
 
@@ -412,9 +412,9 @@ namespace IM27xxAppli
             int wk = 0;
 
             // No CanFocus check here, because the four callers below already check it.
-            if (!flag_SettingChang)
+            if (!flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -428,7 +428,7 @@ namespace IM27xxAppli
 
             if (!setting.SettingChange(SETTING.SPEED, wk, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.SPEED, ref old, CH.CH1);
@@ -438,7 +438,7 @@ namespace IM27xxAppli
 
             // Speed affects the wave count, so Wave's own flag is cleared before the sync that may
             // change it.
-            flag_SettingChang_Wave = false;
+            flag_SettingChange_Wave = false;
             setting.SyncStart(SYNCTYPE.WAVE, CH.CH1, ADJUSTMODE.OPEN);
             setting.SyncStart(SYNCTYPE.ADJUST_LOAD_VALID, CH.BOTH, ADJUSTMODE.OPEN);
 
@@ -486,23 +486,23 @@ namespace IM27xxAppli
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void numericUpDownTrigldelay_ValueChanged(object sender, System.EventArgs e)
+        private void numericUpDownTrigdelay_ValueChanged(object sender, System.EventArgs e)
         {
             decimal old = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 // The control is re-enabled here. The code that changes it from code is expected
                 // to disable it first.
-                numericUpDownTrigldelay.Enabled = true;
+                numericUpDownTrigdelay.Enabled = true;
                 return;
             }
 
-            if (!setting.SettingChange(SETTING.TRIGDELAY, numericUpDownTrigldelay.Value, CH.CH1))
+            if (!setting.SettingChange(SETTING.TRIGDELAY, numericUpDownTrigdelay.Value, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.TRIGDELAY, ref old, CH.CH1);
@@ -523,15 +523,15 @@ namespace IM27xxAppli
             // The button being unchecked leaves the flag to the one being checked.
             if (!radioButtonTrigdelayOFF.Checked)
                 return;
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
             if (!setting.SettingChange(SETTING.TRIGDELAY_STATE, (int)OFFON.OFF, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.TRIGDELAY_STATE, ref old, CH.CH1);
@@ -552,16 +552,16 @@ namespace IM27xxAppli
             // The button being unchecked leaves the flag to the one being checked.
             if (!radioButtonTrigdelayON.Checked)
                 return;
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
 
             if (!setting.SettingChange(SETTING.TRIGDELAY_STATE, (int)OFFON.ON, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.TRIGDELAY_STATE, ref old, CH.CH1);
@@ -579,15 +579,15 @@ namespace IM27xxAppli
             decimal old = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang_Wave)
+            if (!this.CanFocus || !flag_SettingChange_Wave)
             {
-                flag_SettingChang_Wave = true;
+                flag_SettingChange_Wave = true;
                 return;
             }
 
             if (!setting.SettingChange(SETTING.WAVE, numericUpDownWave.Value, CH.CH1))
             {
-                flag_SettingChang_Wave = false;
+                flag_SettingChange_Wave = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.WAVE, ref old, CH.CH1);
@@ -597,7 +597,7 @@ namespace IM27xxAppli
 
             // Wave count changes can change the speed shown, so the speed radios are synced with
             // the shared flag cleared.
-            flag_SettingChang = false;
+            flag_SettingChange = false;
             setting.SyncStart(SYNCTYPE.SPEED, CH.CH1, ADJUSTMODE.OPEN);
             setting.SyncStart(SYNCTYPE.ADJUST_LOAD_VALID, CH.BOTH, ADJUSTMODE.OPEN);
 
@@ -616,9 +616,9 @@ namespace IM27xxAppli
             int wk = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -630,7 +630,7 @@ namespace IM27xxAppli
 
             if (!setting.SettingChange(SETTING.TRIGSYNC_STATE, wk, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.TRIGSYNC_STATE, ref old, CH.CH1);
@@ -648,16 +648,16 @@ namespace IM27xxAppli
             decimal old = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 numericUpDownTrigsync.Enabled = true;
                 return;
             }
 
             if (!setting.SettingChange(SETTING.TRIGSYNC, numericUpDownTrigsync.Value, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.TRIGSYNC, ref old, CH.CH1);
@@ -682,9 +682,9 @@ namespace IM27xxAppli
             int wk = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -696,7 +696,7 @@ namespace IM27xxAppli
 
             if (!setting.SettingChange(SETTING.TRIGSYNCAUTO, wk, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.TRIGSYNCAUTO, ref old, CH.CH1);
@@ -717,15 +717,15 @@ namespace IM27xxAppli
             int wk = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
                 // As with Range, a code-driven level change still refreshes the trigger-sync
                 // total.
-                if (!flag_SettingChang)
+                if (!flag_SettingChange)
                 {
                     setting.SyncStart(SYNCTYPE.TRIGSYNCTOTAL, CH.CH1, ADJUSTMODE.OPEN);
                 }
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -737,7 +737,7 @@ namespace IM27xxAppli
 
             if (!setting.SettingChange(SETTING.VOLT, wk, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.VOLT, ref old, CH.CH1);
@@ -745,7 +745,7 @@ namespace IM27xxAppli
                 return;
             }
 
-            flag_SettingChang = false;
+            flag_SettingChange = false;
 
             // Level affects the available ranges and the trigger timing, so both are synced, then
             // correction validity for both channels.
@@ -788,9 +788,9 @@ namespace IM27xxAppli
             comboBoxTrigSourceSelectIndex = comboBoxTrigSource.SelectedIndex;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -802,7 +802,7 @@ namespace IM27xxAppli
             // the instrument's values.
             if (!setting.SettingChange(SETTING.TRIGSOURCE, comboBoxTrigSource.SelectedIndex, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.TRIGSOURCE, ref old, CH.CH1);
@@ -822,9 +822,9 @@ namespace IM27xxAppli
             int wk = 0;
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -835,7 +835,7 @@ namespace IM27xxAppli
 
             if (!setting.SettingChange(SETTING.BACKUP, wk, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.BACKUP, ref old, CH.CH1);
@@ -860,15 +860,15 @@ namespace IM27xxAppli
             ctrl_AC_CH2.CheckModeLabelUpdate(wk);
 
             //初回起動時はスルー
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
             if (!setting.SettingChange(SETTING.OUTPUT, wk, CH.CH1))
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Properties.Resources.ChangeErr);
 
                 setting.SettingDataGet(SETTING.OUTPUT, ref old, CH.CH1);
@@ -1015,7 +1015,7 @@ namespace IM27xxAppli
                 DispMeas++;
         }
 
-        private void UpdataMeasLabel()
+        private void UpdateMeasLabel()
         {
             // Any value other than CD or ZP shows R and X.
             switch (DispMeas)

@@ -97,9 +97,9 @@ namespace IM27xxAppli
             // Events raised while the form cannot take focus, such as during loading, or while a
             // rollback is in progress, are not sent to the instrument. This handler re-arms the
             // flag itself, so the next user change goes through.
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -119,7 +119,7 @@ namespace IM27xxAppli
                 // The flag is cleared before the combo box is set back to the instrument's value,
                 // so the SelectedIndexChanged raised by that rollback is swallowed instead of
                 // being re-sent.
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Resources.ChangeErr);
                 setting.SettingDataGet(SETTING.PECULIAR1, ref prev_val, CH.CH1);
                 changeCable(prev_val, CH.CH1);
@@ -504,23 +504,23 @@ namespace IM27xxAppli
 
 
             Enabled = true;
-            string cableJuge = "";
+            string cableJudge = "";
             //ケーブル判定結果がNGの場合
             if(flag_CableJudgeNg == true)
             {
                 // When the cable judgement is NG, it is added as a second line to either the
                 // success or the failure message.
-                cableJuge = "\r\n" + Resources.AdjCableJudgeNg;
+                cableJudge = "\r\n" + Resources.AdjCableJudgeNg;
             }
 
             //調整成功／失敗
             if (flag_AdjSuccess)
             {
-                MessageBox.Show(Resources.AdjOK + cableJuge);
+                MessageBox.Show(Resources.AdjOK + cableJudge);
             }
             else
             {
-                MessageBox.Show(Resources.AdjNG + cableJuge, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Resources.AdjNG + cableJudge, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             /* 測定値取得・表示処理 */
@@ -579,7 +579,7 @@ namespace IM27xxAppli
         /// </summary>
         /// <param name="bit"></param>
         /// <returns></returns>
-        private List<string> changCommmandArg(int bit)
+        private List<string> changeCommandArg(int bit)
         {
             // Turns a bit mask into the frequency command strings: bit i selects
             // ListFREQ_command[i]. For example, bit = 5 (binary 101) yields entries 0 and 2. Bits
@@ -658,7 +658,7 @@ namespace IM27xxAppli
             // because the command test window may have changed instrument state behind this form.
             setting.backup(EnableCH);
             this.Visible = true;
-            Program.form_intf.flag_conectAgain = true;
+            Program.form_intf.flag_connectAgain = true;
             this.Close();
         }
 
@@ -739,7 +739,7 @@ namespace IM27xxAppli
                     {
                         MessageBox.Show(Resources.LoadOK);
                         //内部情報リロードフラグON 
-                        Program.form_intf.flag_conectAgain = true;
+                        Program.form_intf.flag_connectAgain = true;
                         this.Close();
                     }
                     else
@@ -784,9 +784,9 @@ namespace IM27xxAppli
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             int prev_val = 0;
-            if (!this.CanFocus || !flag_SettingChang)
+            if (!this.CanFocus || !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return;
             }
 
@@ -795,7 +795,7 @@ namespace IM27xxAppli
             }
             else
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Resources.ChangeErr);
                 setting.SettingDataGet(SETTING.PANEL_LOADTYPE, ref prev_val, CH.CH1);
                 changePanelLoadType(prev_val, CH.CH1);
@@ -875,7 +875,7 @@ namespace IM27xxAppli
             }
             else
             {
-                flag_SettingChang = false;
+                flag_SettingChange = false;
                 MessageBox.Show(Resources.ChangeErr);
                 // On rejection, orgPara receives the instrument's current value so the caller can
                 // restore its control.
@@ -953,9 +953,9 @@ namespace IM27xxAppli
             //IM2704レンジ設定における
             //macroの"WriteSpeedIndex2005"で複数回
             //RadioButton_SPEED.Checked = true;のメッセージ出力を回避
-            if (radioButton_SPEED[mode].Checked && !flag_SettingChang)
+            if (radioButton_SPEED[mode].Checked && !flag_SettingChange)
             {
-                flag_SettingChang = true;
+                flag_SettingChange = true;
                 return true;
             }
 
@@ -1031,7 +1031,7 @@ namespace IM27xxAppli
                     //複数回発生を回避
                     if (comboBoxRange.SelectedIndex == mode - 1)
                     {
-                        flag_SettingChang = true;
+                        flag_SettingChange = true;
                     }
                     else
                     {
@@ -1097,7 +1097,7 @@ namespace IM27xxAppli
             {
                 if (cH == CH.CH1)
                 {
-                    numericUpDownTrigldelay.Value = val;
+                    numericUpDownTrigdelay.Value = val;
                 }
                 else
                 {
@@ -1121,9 +1121,9 @@ namespace IM27xxAppli
             //macroの"WriteSpeedIndex2005"で複数回
             //numericUpDownWave.Value = wave;を
             //複数回発生を回避
-            if (numericUpDownWave.Value == val && !flag_SettingChang_Wave)
+            if (numericUpDownWave.Value == val && !flag_SettingChange_Wave)
             {
-                flag_SettingChang_Wave = true;
+                flag_SettingChange_Wave = true;
                 return true;
             }
 
@@ -1346,9 +1346,9 @@ namespace IM27xxAppli
             //IM2704レンジ設定における
             //macroの"WriteSpeedIndex2005"で複数回
             //radioButton_CIRCUIT[mode].Checked = true;のメッセージ出力を回避
-            if (radioButton_CIRCUIT[mode].Checked && !flag_SettingChang_Circuit)
+            if (radioButton_CIRCUIT[mode].Checked && !flag_SettingChange_Circuit)
             {
-                flag_SettingChang_Circuit = true;
+                flag_SettingChange_Circuit = true;
                 return true;
             }
 

@@ -28,12 +28,12 @@ namespace IM27xxAppli
                 //auto setting off 
                 if (mode == 0)
                 {
-                    // If the box is already unchecked and flag_SettingChang is false, the box is
+                    // If the box is already unchecked and flag_SettingChange is false, the box is
                     // left alone and the flag is set back to true. A repeated "off" therefore does
                     // not raise CheckedChanged again.
-                    if (!this.checkBoxCIRCUIT_AUTO.Checked && !flag_SettingChang)
+                    if (!this.checkBoxCIRCUIT_AUTO.Checked && !flag_SettingChange)
                     {
-                        this.flag_SettingChang = true;
+                        this.flag_SettingChange = true;
                         return true;
                     }
                     this.checkBoxCIRCUIT_AUTO.Checked = false;
@@ -42,11 +42,11 @@ namespace IM27xxAppli
                 //auto setting on
                 else if (mode == 1)
                 {
-                    // Same rule for "on": when the box is already checked and flag_SettingChang is
+                    // Same rule for "on": when the box is already checked and flag_SettingChange is
                     // false, only the flag is restored to true.
-                    if (this.checkBoxCIRCUIT_AUTO.Checked && !flag_SettingChang)
+                    if (this.checkBoxCIRCUIT_AUTO.Checked && !flag_SettingChange)
                     {
-                        this.flag_SettingChang = true;
+                        this.flag_SettingChange = true;
                         return true;
                     }
                     this.checkBoxCIRCUIT_AUTO.Checked = true;
@@ -253,9 +253,9 @@ namespace IM27xxAppli
         public bool changeLoadSetting(string value, CH cH = CH.CH1)
         {
             bool ret = false;
-            // renchan decides whether units are added to fields 5 and 6. It is overwritten by the
+            // addUnits decides whether units are added to fields 5 and 6. It is overwritten by the
             // voltage conversion below, so the frequency match does not affect it.
-            bool renchan = true;
+            bool addUnits = true;
             try
             {
                 string[] val_split = value.Split(',');
@@ -277,24 +277,24 @@ namespace IM27xxAppli
                 }
                 else
                 {
-                    renchan = false;
+                    addUnits = false;
                 }
 
                 string temp = Values[1];
                 // Field 1 is the level. "1.0" becomes "1 V" and "0.5" becomes "500 mV"; any other
-                // value leaves renchan false and the text unchanged.
-                renchan = this.convertStrVolt(ref temp);
+                // value leaves addUnits false and the text unchanged.
+                addUnits = this.convertStrVolt(ref temp);
                 Values[1] = temp;
 
                 // Fields 5 and 6 are read only on models other than IM2704. A shorter list throws
                 // and the method returns false.
                 if (Program.form_intf.GetIDModel() != MODEL.IM2704)
                 {
-                    if (renchan)
+                    if (addUnits)
                     {
                         Values[6] = Values[6] + " m";//osc level
                     }
-                    if (renchan)
+                    if (addUnits)
                     {
                         Values[5] = Values[5] + " %";//level diff
                     }
@@ -684,7 +684,7 @@ namespace IM27xxAppli
             bool ret = false;
             try
             {
-                this.textBoxIPadress.Text = val;
+                this.textBoxIPaddress.Text = val;
                 ret = true;
             }
             catch
@@ -712,7 +712,7 @@ namespace IM27xxAppli
             bool ret = false;
             try
             {
-                this.textBoxGatway.Text = val;
+                this.textBoxGateway.Text = val;
                 ret = true;
             }
             catch
@@ -931,7 +931,7 @@ namespace IM27xxAppli
             {
                 // Settings controls are locked while timed measurement runs, so that changes
                 // cannot interleave with timer-driven reads.
-                this.DispUpdatingEnablChange(false, EnableCH);
+                this.DispUpdatingEnableChange(false, EnableCH);
 
                 this.flag_MeasValueUpdate = true;
                 this.Uncheck_radioButtonOutputOn();
@@ -945,7 +945,7 @@ namespace IM27xxAppli
                 // The ON button is disabled until the last timer-driven update has finished, so
                 // measurement cannot be restarted in the middle of an update.
                 this.radioButtonDisplayUpdate_ON.Enabled = false;
-                this.DispUpdatingEnablChange(true, EnableCH);
+                this.DispUpdatingEnableChange(true, EnableCH);
 
                 this.timer.MeasTimer_Stop();
 
@@ -965,7 +965,7 @@ namespace IM27xxAppli
             }
         }
 
-        private void DispUpdatingEnablChange(bool enabled, CH cH = CH.CH1)
+        private void DispUpdatingEnableChange(bool enabled, CH cH = CH.CH1)
         {
             // For BOTH and CH1 the adjustment and setting groups are switched. The setting group
             // is skipped while flag_DuringMeasChangeSetting is set, so it stays usable for changes
@@ -1012,9 +1012,9 @@ namespace IM27xxAppli
             //Output ON Trigger時に、ON/OFFの不整合を解消する
             if (this.radioButtonOutputON.Checked && this.trig == TRIG.INT)
             {
-                // flag_SettingChang is cleared before unchecking, presumably so the check-changed
+                // flag_SettingChange is cleared before unchecking, presumably so the check-changed
                 // handling does not treat this as a user change and send a command.
-                this.flag_SettingChang = false;
+                this.flag_SettingChange = false;
                 this.radioButtonOutputON.Checked = false;
                 this.radioButtonOutputOFF.Checked = true;
             }
@@ -1043,12 +1043,12 @@ namespace IM27xxAppli
             decimal val_dec;
             // All four fields are tried, even after one fails. Each failed field is refilled with
             // the stored value, and SetLAN is sent only if every field was accepted.
-            bool setting_chang_enable = true;
+            bool setting_change_enable = true;
             //IP
             val_str = "";
-            if (false == this.setting.SettingChange(SETTING.IPADDRESS, this.textBoxIPadress.Text, CH.CH1))
+            if (false == this.setting.SettingChange(SETTING.IPADDRESS, this.textBoxIPaddress.Text, CH.CH1))
             {
-                setting_chang_enable = false;
+                setting_change_enable = false;
                 MessageBox.Show("IP Address:\r\n" + Properties.Resources.ChangeErr);
                 this.setting.SettingDataGet(SETTING.IPADDRESS, ref val_str, CH.CH1);
                 this.changeIPAddress(val_str, CH.CH1);
@@ -1056,15 +1056,15 @@ namespace IM27xxAppli
             //Mask
             if (false == this.setting.SettingChange(SETTING.SUBNETMASK, this.textBoxSubnetmask.Text, CH.CH1))
             {
-                setting_chang_enable = false;
+                setting_change_enable = false;
                 MessageBox.Show("Subnet Mask:\r\n" + Properties.Resources.ChangeErr);
                 this.setting.SettingDataGet(SETTING.SUBNETMASK, ref val_str, CH.CH1);
                 this.changeMask(val_str, CH.CH1);
             }
             //Gateway
-            if (false == this.setting.SettingChange(SETTING.GATWAY, this.textBoxGatway.Text, CH.CH1))
+            if (false == this.setting.SettingChange(SETTING.GATWAY, this.textBoxGateway.Text, CH.CH1))
             {
-                setting_chang_enable = false;
+                setting_change_enable = false;
                 MessageBox.Show("Gateway:\r\n" + Properties.Resources.ChangeErr);
                 this.setting.SettingDataGet(SETTING.GATWAY, ref val_str, CH.CH1);
                 this.changeGateway(val_str, CH.CH1);
@@ -1073,13 +1073,13 @@ namespace IM27xxAppli
             val_dec = 0;
             if (false == this.setting.SettingChange(SETTING.PORT, this.numericUpDownPort.Value, CH.CH1))
             {
-                setting_chang_enable = false;
+                setting_change_enable = false;
                 MessageBox.Show("Port:\r\n" + Properties.Resources.ChangeErr);
                 this.setting.SettingDataGet(SETTING.PORT, ref val_dec, CH.CH1);
                 this.changePort(val_dec, CH.CH1);
             }
 
-            if (setting_chang_enable)
+            if (setting_change_enable)
             {
                 if (!Command.SetLAN.Exe())
                 {
@@ -1101,7 +1101,7 @@ namespace IM27xxAppli
                             MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                         if (result == DialogResult.Yes)
                         {
-                            Program.form_intf.flag_conectAgain = true;
+                            Program.form_intf.flag_connectAgain = true;
                             Decimal Port = 0;
                             string IPAddress = "";
                             // Reconnection uses the newly stored port and IP. When the user
@@ -1134,9 +1134,9 @@ namespace IM27xxAppli
             {
                 Command.PReset.Exe();
                 // The reset changes the instrument's state, so settings are backed up and the form
-                // closes. flag_conectAgain asks for a new connection afterwards.
+                // closes. flag_connectAgain asks for a new connection afterwards.
                 this.setting.backup(EnableCH);
-                Program.form_intf.flag_conectAgain = true;
+                Program.form_intf.flag_connectAgain = true;
                 this.Close();
             }
         }
@@ -1152,7 +1152,7 @@ namespace IM27xxAppli
             {
                 Command.Reset.Exe();
                 this.setting.backup(EnableCH);
-                Program.form_intf.flag_conectAgain = true;
+                Program.form_intf.flag_connectAgain = true;
                 this.Close();
             }
         }
@@ -1168,7 +1168,7 @@ namespace IM27xxAppli
             {
                 Command.SystemReset.Exe();
                 this.setting.backup(EnableCH);
-                Program.form_intf.flag_conectAgain = true;
+                Program.form_intf.flag_connectAgain = true;
                 this.Close();
             }
         }
@@ -1182,7 +1182,7 @@ namespace IM27xxAppli
 
             if (result == DialogResult.Yes)
             {
-                // Unlike the other resets, this one does not set flag_conectAgain.
+                // Unlike the other resets, this one does not set flag_connectAgain.
                 Command.SpecialReset.Exe();
                 this.setting.backup(EnableCH);
                 this.Close();
@@ -1193,7 +1193,7 @@ namespace IM27xxAppli
         {
             if (this.radioButtonTimeSelf.Checked)
             {
-                string datetext = this.textBoxDeta.Text.Replace(" ", "").Replace("　", "");
+                string datetext = this.textBoxDate.Text.Replace(" ", "").Replace("　", "");
                 string timetext = this.textBoxTimeSet.Text.Replace(" ", "").Replace("　", "");
 
                 //date
@@ -1275,12 +1275,12 @@ namespace IM27xxAppli
 
         private void radioButtonTimeNow_CheckedChanged(object sender, EventArgs e)
         {
-            this.textBoxDeta.Enabled = this.textBoxTimeSet.Enabled = false;
+            this.textBoxDate.Enabled = this.textBoxTimeSet.Enabled = false;
         }
 
         private void radioButtonTimeSelf_CheckedChanged(object sender, EventArgs e)
         {
-            this.textBoxDeta.Enabled = this.textBoxTimeSet.Enabled = true;
+            this.textBoxDate.Enabled = this.textBoxTimeSet.Enabled = true;
         }
 
         private void buttonTimeRead_Click(object sender, EventArgs e)
