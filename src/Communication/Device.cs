@@ -1,5 +1,4 @@
 using System;
-using StringExtensions;
 
 using IM27xxAppli;
 using static IM27xxAppli.Command;

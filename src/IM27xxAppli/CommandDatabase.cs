@@ -1,7 +1,3 @@
-using Communication;
-using IM27xxAppli.Properties;
-using System.Media;
-
 namespace IM27xxAppli
 {
     #region enum

@@ -1,6 +1,4 @@
 using System;
-using System.Windows.Forms;
-using Communication;
 
 
 namespace IM27xxAppli

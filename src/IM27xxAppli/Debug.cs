@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Microsoft.Office.Interop.Excel;
 using System.Collections.Generic;
-using System.Linq;
-using Microsoft.CSharp.RuntimeBinder;
-using System.Runtime.CompilerServices;
-using IM27xxAppli;
 using StringExtensions;
 
 namespace IM27xxAppli

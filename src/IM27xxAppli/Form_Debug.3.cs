@@ -1,14 +1,10 @@
 using Communication;
-using FourierCSharp;
-using IM27xxAppli.Properties;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Numerics;
-using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using static IM27xxAppli.Command;

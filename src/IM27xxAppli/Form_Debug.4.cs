@@ -1,10 +1,7 @@
 using System;
 using System.Data;
-using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-
-using static StringExtensions.StringExtensions;
 
 namespace IM27xxAppli
 {

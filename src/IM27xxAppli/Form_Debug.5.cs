@@ -1,11 +1,4 @@
-using Microsoft.Win32.SafeHandles;
-using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using StringExtensions;
-using Microsoft.Office.Interop.Excel;
-
-
-using System.Runtime.CompilerServices;
 
 
 namespace IM27xxAppli

@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Windows.Forms;
-using System.Threading;
-using System.Diagnostics;
 
 using System.Windows.Forms.DataVisualization.Charting;
 
 using System.Numerics;
-
-using System.Collections.Concurrent;
 
 namespace IM27xxAppli
 {

@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Linq;
 using System.Windows.Forms;
-
-using Communication;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading.Tasks;
 using static StringExtensions.StringExtensions;
-using System.Timers;
 using IM27xxAppli.Properties;
 
 namespace IM27xxAppli

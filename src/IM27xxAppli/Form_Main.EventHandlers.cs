@@ -1,10 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Win32;
-using System.Windows.Forms.DataVisualization.Charting;
 using Communication;
 
 namespace IM27xxAppli

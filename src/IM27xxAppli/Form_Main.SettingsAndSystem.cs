@@ -1,11 +1,7 @@
 using System;
 using System.Diagnostics;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using System.Windows.Forms.DataVisualization.Charting;
-using System.Windows.Forms.VisualStyles;
 
 using Communication;
 using StringExtensions;

@@ -1,6 +1,3 @@
-using IM27xxAppli.Properties;
-using System.IO.Ports; //シリアル通信用 > シリアルポート締め忘れ注意！
-
 namespace IM27xxAppli
 {
     //チャート表示用定数

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using StringExtensions;
 using Communication;
-using System;
 
 namespace IM27xxAppli
 {

@@ -1,5 +1,3 @@
-using StringExtensions;
-
 namespace IM27xxAppli
 {
 	#region IM2704

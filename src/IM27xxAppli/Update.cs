@@ -10,7 +10,6 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
-using System.Net.NetworkInformation;
 
 namespace IM27xxAppli
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using IM27xxAppli.Properties;
-
 namespace IM27xxAppli
 {
     /// <summary>

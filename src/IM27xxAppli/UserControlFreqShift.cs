@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using IM27xxAppli.Properties;
-
 namespace IM27xxAppli
 {
     /// <summary>

@@ -3,7 +3,6 @@
 // has only the members the program uses and draws each series as a line over the first chart
 // area, with the axis limits, a logarithmic Y axis and the titles it is given, and redraws itself
 // when its series, points, areas or titles change.
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
