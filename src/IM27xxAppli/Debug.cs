@@ -91,8 +91,8 @@ namespace IM27xxAppli
 
         /// <summary>
         /// Sends a 32-bit FPGA read for the channel's measurement register and splits the reply
-        /// into voltage and current text. The 20000 timeout is longer than the 1000 used by Read
-        /// and Write.
+        /// into voltage and current text. The long timeout (20 s) is longer than the default one
+        /// (1 s) used by Read and Write.
         /// </summary>
         private void getpara(CH ch, out string str_dataV, out string str_dataI)
         {
@@ -102,11 +102,11 @@ namespace IM27xxAppli
 
             if (ch == CH.CH1)
             {
-                Program.form_intf.SendQueryMsg(":FACT:SYSTem:FPGA:READ? 32,0x01000078", 20000, false, false);
+                Program.form_intf.SendQueryMsg(":FACT:SYSTem:FPGA:READ? 32,0x01000078", Communication.Communication.LONG_TIMEOUT, false, false);
             }
             else if (ch == CH.CH2)
             {
-                Program.form_intf.SendQueryMsg(":FACT:SYSTem:FPGA:READ? 32,0x0100007C", 20000, false, false);
+                Program.form_intf.SendQueryMsg(":FACT:SYSTem:FPGA:READ? 32,0x0100007C", Communication.Communication.LONG_TIMEOUT, false, false);
             }
             NumericalConversion(Program.form_intf.rcvMsg, out dataV, out dataI);
             str_dataV = dataV.ValueToString("G");
@@ -149,7 +149,7 @@ namespace IM27xxAppli
             bool flag = false;
 
             command = ":FACT:SYSTem:FPGA:WRITE " + bit+ "," + address+ "," + data;
-            flag = Program.form_intf.SendQueryMsg(command, 1000, false, false);
+            flag = Program.form_intf.SendQueryMsg(command, Communication.Communication.DEF_TIMEOUT, false, false);
             if (display)
             {
                 debugForm.Display(">>" + command);
@@ -167,7 +167,7 @@ namespace IM27xxAppli
             string command = "";
 
             command = ":FACT:SYSTem:FPGA:READ? " + bit + "," + address;
-            Program.form_intf.SendQueryMsg(command, 1000, false, false);
+            Program.form_intf.SendQueryMsg(command, Communication.Communication.DEF_TIMEOUT, false, false);
 
             if (display)
             {
@@ -365,12 +365,12 @@ namespace IM27xxAppli
                 //形状書き込み
                 if (debugForm.GetcheckBox())
                 {
-                    debugForm.changrRadioButton1();
+                    debugForm.changeRadioButton1();
                     debugForm.Progress_text_Invoke("書き込み中… データ総数：" + (count - 1).ToString());
                     debugForm.ProgressInit_Invoke(count - 1);
                     sendExceldata(count - 1);
 
-                    debugForm.changrRadioButton2();
+                    debugForm.changeRadioButton2();
                     debugForm.Progress_text_Invoke("書き込み中… データ総数：" + (count - 1).ToString());
                     debugForm.ProgressInit_Invoke(count - 1);
                     sendExceldata(count - 1);
@@ -385,7 +385,7 @@ namespace IM27xxAppli
             else
             {
                 //FPGAVup書き込み
-                if (!sendFPGAVupdata(count - 1))
+                if (!sendFPGAVupData(count - 1))
                 {
                     return false;
                 }
@@ -534,7 +534,7 @@ namespace IM27xxAppli
             }
             ExcelApp.Quit();
             
-            debugForm.Disply_dataGridView(Tabledata);            
+            debugForm.Display_dataGridView(Tabledata);            
             return true;
         }
 
@@ -723,7 +723,7 @@ namespace IM27xxAppli
         {
             if (OpenFile_txt(path, filename,true))
             {
-                if (Program.form_intf.SendQueryMsg(command, 20000, false, false))
+                if (Program.form_intf.SendQueryMsg(command, Communication.Communication.LONG_TIMEOUT, false, false))
                 {
                     OutputStreamLine(Program.form_intf.rcvMsg);
                     CloseStream();
@@ -808,7 +808,7 @@ namespace IM27xxAppli
         /// one line per 32-bit word and needs at least 228351 lines; with fewer, or at the first
         /// failed write, it returns false.
         /// </summary>
-        public bool sendFPGAVupdata(int count)
+        public bool sendFPGAVupData(int count)
         {
             uint addr = 0x04023000;
             UInt16 dataset;
@@ -861,7 +861,7 @@ namespace IM27xxAppli
         /// Polls the status word at 0x04008008 until bits 0 and 1 clear. It then returns true only
         /// if bit 4 is set on a fresh read. An empty reply returns false.
         /// </summary>
-        private bool checkeErase()
+        private bool checkErase()
         {
             uint data;
             uint value = 0x03;
@@ -904,7 +904,7 @@ namespace IM27xxAppli
         /// Waits until bits 0 and 1 of the status word clear. It has no timeout and no check for an
         /// empty reply.
         /// </summary>
-        private void checkeIdle()
+        private void checkIdle()
         {
             uint data;
             uint value = 0x03;

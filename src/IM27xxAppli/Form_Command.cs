@@ -34,7 +34,7 @@ namespace IM27xxAppli
 		{
 			// Runs on every close path, including the window's own close box, not only
 			// buttonClose; the reply is not read, and a failed send does not cancel the close.
-			Program.form_intf.SendQueryMsg("*CLS", 1000, false, true, false);
+			Program.form_intf.SendQueryMsg("*CLS", Communication.Communication.DEF_TIMEOUT, false, true, false);
 		}
 
 		private void buttonSend_Click(object sender, System.EventArgs e)

@@ -31,7 +31,7 @@ namespace IM27xxAppli
         int statCount = 0;
         int Max = 0;
         int CountDebug = 0;                     // チャートのカウント数
-        string Messge = "";
+        string progressMessage = "";
         int Meg = 0;                            // フリーズ防止用
         private string dateStr = "";            // CSVの保存ディレクトリ名
         private bool is_running_interval_read = false;
@@ -60,10 +60,10 @@ namespace IM27xxAppli
         private Label label70;
         private Label label69;
         private NumericUpDown numericUpDownDebug5Num;
-        private NumericUpDown numericUpDownDebug5Inteval;
+        private NumericUpDown numericUpDownDebug5Interval;
         private Label label68;
         private TextBox textBoxDebug5OutputPath;
-        private Button buttonDebug5ChangPath;
+        private Button buttonDebug5ChangePath;
         private Button buttonDebug5Start;
         private Label label66;
         private DataGridView dataGridView2;
@@ -141,7 +141,7 @@ namespace IM27xxAppli
         private Label label73;
         private Label label67;
         private GroupBox groupBox4;
-        private Button buttonUpdeta;
+        private Button buttonUpdate;
         private Label label42;
         private Label label41;
         private Label label40;
@@ -166,7 +166,7 @@ namespace IM27xxAppli
         private GroupBox groupBox3;
         private Button buttonDebugChangePath;
         private Label label8;
-        private TextBox textBoxdebugOutputPath;
+        private TextBox textBoxDebugOutputPath;
         private ComboBox comboBox1;
         private Label label7;
         private Label label6;
@@ -303,7 +303,7 @@ namespace IM27xxAppli
         private Label label95;
         private Label label94;
         private Label label87;
-        private TextBox nullLoopDebugReminingCountTextbox;
+        private TextBox nullLoopDebugRemainingCountTextbox;
         private Label label88;
         private Button nullLoopDebugD3TransButton;
         private TextBox nullLoopDebugD3Textbox;
@@ -472,7 +472,7 @@ namespace IM27xxAppli
         private TextBox Txbx_factTrace_DAC2_ch1;
         private Label label_factTrace_dac2_ch1;
         private CheckBox ChkBx_DrawDataGrid;
-        private Button Btn_allfFactTrace_output;
+        private Button Btn_allFactTrace_output;
         private SaveFileDialog saveFileDialog;
         private Label label113;
         private Label label115;
@@ -500,9 +500,9 @@ namespace IM27xxAppli
         private Label label_factTrace_3sigma_ch2;
         private TabPage tabPage_intervalRead;
         private GroupBox Gbx_intervalRead_setting;
-        private NumericUpDown Nud_intevalReadIntervalMilli;
+        private NumericUpDown Nud_intervalReadIntervalMilli;
         private Label label123;
-        private NumericUpDown Nud_intevalReadIntervalTimes;
+        private NumericUpDown Nud_intervalReadIntervalTimes;
         private Label label124;
         private Button button_intervalreadStart;
         private GroupBox Gbx_intervalRead_ch;

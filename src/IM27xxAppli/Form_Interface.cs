@@ -117,7 +117,7 @@ namespace IM27xxAppli
             comboBoxUSBport.Enabled = true;
         }
 
-        public bool SendQueryMsg(string strMsg, long timeout = 1000, bool check = true, bool log = true, bool opc = false)
+        public bool SendQueryMsg(string strMsg, long timeout = Communication.Communication.DEF_TIMEOUT, bool check = true, bool log = true, bool opc = false)
         {
             Regex g = new Regex(@"[?]");
             bool ret = false;
@@ -160,7 +160,7 @@ namespace IM27xxAppli
         /// Unlike SendQueryMsg, this always checks the reply and never writes to the log, whatever
         /// the log argument says.
         /// </summary>
-        public bool SendQueryMsg_all(string strMsg, int sampNum, long timeout = 1000, bool log = true)
+        public bool SendQueryMsg_all(string strMsg, int sampNum, long timeout = Communication.Communication.DEF_TIMEOUT, bool log = true)
         {
             Regex g = new Regex(@"[?]");
             bool ret = false;

@@ -114,8 +114,8 @@ namespace IM27xxAppli.Tests
                 fx.OnMainScreen(m => OnDebugWindow(m, d =>
                 {
                     Tab(d, "tabPage_intervalRead");
-                    Field<NumericUpDown>(d, "Nud_intevalReadIntervalTimes").Value = 2;
-                    Field<NumericUpDown>(d, "Nud_intevalReadIntervalMilli").Value = 10;
+                    Field<NumericUpDown>(d, "Nud_intervalReadIntervalTimes").Value = 2;
+                    Field<NumericUpDown>(d, "Nud_intervalReadIntervalMilli").Value = 10;
                     Field<CheckBox>(d, "checkBox_redraw").Checked = true;
                     // The first reading waits for an external trigger that does not come, and times out.
                     fx.Meter.Set("TRIG:SOUR", "EXTERNAL");

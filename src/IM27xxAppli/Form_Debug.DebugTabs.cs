@@ -261,10 +261,10 @@ namespace IM27xxAppli
         }
 
         // プログレスバの表示を文字変更用マルチスレッド
-        //引数messgeはプログレスバーの表示メッセージ
-        public void Progress_text_Invoke(string messge)
+        //引数messageはプログレスバーの表示メッセージ
+        public void Progress_text_Invoke(string message)
         {
-            Messge = messge;
+            progressMessage = message;
             try
             {
                 this.Invoke(new DelegateDebug(Progress_text));
@@ -337,7 +337,7 @@ namespace IM27xxAppli
 
         public void Progress_text()
         {
-            label50.Text = Messge;
+            label50.Text = progressMessage;
         }
 
         public void disp()
@@ -414,13 +414,13 @@ namespace IM27xxAppli
         private void buttonDebugChangePath_Click(object sender, EventArgs e)
         {
             //ファイルの出力パスを変更
-            textBoxdebugOutputPath.Text = debug.ChangePath();
-            if (textBoxdebugOutputPath.Text != "")
+            textBoxDebugOutputPath.Text = debug.ChangePath();
+            if (textBoxDebugOutputPath.Text != "")
             {
-                Properties.Settings.Default.outputPath = textBoxdebugOutputPath.Text;
+                Properties.Settings.Default.outputPath = textBoxDebugOutputPath.Text;
             }
         }
-        private void buttonUpdeta_Click(object sender, EventArgs e)
+        private void buttonUpdate_Click(object sender, EventArgs e)
         {
             //サンプリング情報更新処理
             samplingNumDisplay();
@@ -448,7 +448,7 @@ namespace IM27xxAppli
             Properties.Settings.Default.comboBoxOutputCH = comboBox1.SelectedIndex;
 
             //波形Y軸単位を取得しファイル出力
-            string path = debug.OutputCSV((int)numericUpDown2.Value, textBoxdebugOutputPath.Text, comboBox1.SelectedIndex);
+            string path = debug.OutputCSV((int)numericUpDown2.Value, textBoxDebugOutputPath.Text, comboBox1.SelectedIndex);
             if (debug_IsOutputAutoOpen.Checked)
             {
                 System.Diagnostics.Process.Start(path);
@@ -824,13 +824,13 @@ namespace IM27xxAppli
 
         private void buttonDebug4_1_Click(object sender, EventArgs e)
         {
-            Program.form_intf.SendQueryMsg(":FACT:DATA:SUMDATA?", 20000);
+            Program.form_intf.SendQueryMsg(":FACT:DATA:SUMDATA?", Communication.Communication.LONG_TIMEOUT);
             textBox6.Text = Program.form_intf.rcvMsg + "\r\n";
         }
 
         private void buttonDebug4_2_Click(object sender, EventArgs e)
         {
-            Program.form_intf.SendQueryMsg(":FACT:DATA:SUMDATA2?", 20000);
+            Program.form_intf.SendQueryMsg(":FACT:DATA:SUMDATA2?", Communication.Communication.LONG_TIMEOUT);
             textBox6.Text = Program.form_intf.rcvMsg + "\r\n";
         }
 
@@ -843,7 +843,7 @@ namespace IM27xxAppli
             DateTime dt = DateTime.Now;
 
             //送信文字列作成
-            Program.form_intf.SendQueryMsg(":FACT:DATA:RX?", 20000);
+            Program.form_intf.SendQueryMsg(":FACT:DATA:RX?", Communication.Communication.LONG_TIMEOUT);
             // Each query must return at least four comma-separated fields, or the indexing throws.
             // Fields from the two queries are interleaved into the grid columns in the order 0,1 /
             // 2,3 / 4,5 / 6,7.
@@ -853,7 +853,7 @@ namespace IM27xxAppli
             tempdata[4] = data[2];
             tempdata[5] = data[3];
 
-            Program.form_intf.SendQueryMsg(":FACT:DATA:ZPH?", 20000);
+            Program.form_intf.SendQueryMsg(":FACT:DATA:ZPH?", Communication.Communication.LONG_TIMEOUT);
             data = Program.form_intf.rcvMsg.Split(new char[] { ',' });
             tempdata[2] = data[0];
             tempdata[3] = data[1];
@@ -1006,7 +1006,7 @@ namespace IM27xxAppli
         }
 
 
-        private void buttonDebug5ChangPath_Click(object sender, EventArgs e)
+        private void buttonDebug5ChangePath_Click(object sender, EventArgs e)
         {
             //ファイルの出力パスを変更
             textBoxDebug5OutputPath.Text = debug.ChangePath();
@@ -1040,7 +1040,7 @@ namespace IM27xxAppli
             // Loop mode is forced so that intervalMeas_start blocks within each table row. The
             // interval, count and command are copied from this tab into the shared controls.
             radioButtonCommandInterval2.Checked = true;
-            numericUpDownCommandInterval.Value = numericUpDownDebug5Inteval.Value;
+            numericUpDownCommandInterval.Value = numericUpDownDebug5Interval.Value;
             numericUpDownCommandNum.Value = numericUpDownDebug5Num.Value;
             mainForm.comboBoxCOMM.Text = textBoxDebug5Command.Text;
             VariationTest();
@@ -1066,19 +1066,19 @@ namespace IM27xxAppli
             {
                 Assembly myAssembly = System.Reflection.Assembly.GetEntryAssembly();
                 string path = myAssembly.Location;
-                textBoxdebugOutputPath.Text = Path.GetDirectoryName(path);
-                textBoxDebug3OutputPath.Text = textBoxdebugOutputPath.Text;
-                textBoxFPGAPath.Text = textBoxdebugOutputPath.Text;
-                textBoxDebug5OutputPath.Text = textBoxdebugOutputPath.Text;
-                textBoxCommandOutputPath.Text = textBoxdebugOutputPath.Text;
+                textBoxDebugOutputPath.Text = Path.GetDirectoryName(path);
+                textBoxDebug3OutputPath.Text = textBoxDebugOutputPath.Text;
+                textBoxFPGAPath.Text = textBoxDebugOutputPath.Text;
+                textBoxDebug5OutputPath.Text = textBoxDebugOutputPath.Text;
+                textBoxCommandOutputPath.Text = textBoxDebugOutputPath.Text;
             }
             else
             {
-                textBoxdebugOutputPath.Text = Properties.Settings.Default.outputPath;
-                textBoxDebug3OutputPath.Text = textBoxdebugOutputPath.Text;
-                textBoxFPGAPath.Text = textBoxdebugOutputPath.Text;
-                textBoxDebug5OutputPath.Text = textBoxdebugOutputPath.Text;
-                textBoxCommandOutputPath.Text = textBoxdebugOutputPath.Text;
+                textBoxDebugOutputPath.Text = Properties.Settings.Default.outputPath;
+                textBoxDebug3OutputPath.Text = textBoxDebugOutputPath.Text;
+                textBoxFPGAPath.Text = textBoxDebugOutputPath.Text;
+                textBoxDebug5OutputPath.Text = textBoxDebugOutputPath.Text;
+                textBoxCommandOutputPath.Text = textBoxDebugOutputPath.Text;
             }
         }
         #endregion
@@ -1151,7 +1151,7 @@ namespace IM27xxAppli
         /// <summary>
         /// ラジオボタン「出力」を選択状態に変更
         /// </summary>
-        public void changrRadioButton1()
+        public void changeRadioButton1()
         {
             radioButton1.Checked = true;
             this.Refresh();
@@ -1159,14 +1159,14 @@ namespace IM27xxAppli
         /// <summary>
         /// ラジオボタン「測定」を選択状態に変更
         /// </summary>
-        public void changrRadioButton2()
+        public void changeRadioButton2()
         {
             radioButton2.Checked = true;
             this.Refresh();
         }
         #endregion
         #region テーブルをデータグリッドに表示
-        public void Disply_dataGridView(List<List<string>> table)
+        public void Display_dataGridView(List<List<string>> table)
         {
             Table = table;
 

@@ -118,7 +118,7 @@ namespace IM27xxAppli
         /// <summary>
         /// 判定結果保存ボタン押下
         /// </summary>
-        private void Btn_allfFactTrace_output_Click(object sender, EventArgs e)
+        private void Btn_allFactTrace_output_Click(object sender, EventArgs e)
         {
             OpenSaveDialog("FACTTRACE", Dgv_factTrace);
         }
@@ -223,11 +223,11 @@ namespace IM27xxAppli
 
             // Sets the running flag before the task starts so the loop condition holds on its
             // first check.
-            DispUpdatingEnablChange_IntervalRead(true);
+            DispUpdatingEnableChange_IntervalRead(true);
 
             System.Diagnostics.Stopwatch sw_Interval = new System.Diagnostics.Stopwatch();// インターバル時間計測用ストップウォッチ
-            int interval = (int)Nud_intevalReadIntervalMilli.Value;
-            int count = (int)Nud_intevalReadIntervalTimes.Value;
+            int interval = (int)Nud_intervalReadIntervalMilli.Value;
+            int count = (int)Nud_intervalReadIntervalTimes.Value;
             var selectedChannel = GetSelectedChannel();
 
             chartC.Series[0].Points.Clear();
@@ -263,7 +263,7 @@ namespace IM27xxAppli
 
                     DateTime _d = DateTime.Now;
 
-                    Program.form_intf.SendQueryMsg(CommandSystem.AddCHArg("READ? ", selectedChannel, true), 1000L, true, true, false);
+                    Program.form_intf.SendQueryMsg(CommandSystem.AddCHArg("READ? ", selectedChannel, true), Communication.Communication.DEF_TIMEOUT, true, true, false);
 
                     Writedata.Add(Program.form_intf.rcvMsg);
 
@@ -315,7 +315,7 @@ namespace IM27xxAppli
             }));
 
             // Runs on the UI thread after the task, whether the loop finished or was stopped.
-            DispUpdatingEnablChange_IntervalRead(false);
+            DispUpdatingEnableChange_IntervalRead(false);
 
             // 読み込み値のプロット
             try
@@ -364,14 +364,14 @@ namespace IM27xxAppli
         private void button_intervalreadStop_Click(object sender, EventArgs e)
         {
             // Only clears the flag. The running loop notices it at its next check.
-            DispUpdatingEnablChange_IntervalRead(false);
+            DispUpdatingEnableChange_IntervalRead(false);
         }
 
         /// <summary>
         /// 連続計測スレッド実行中判定用フラグの操作に加え、関連するディスプレイ表示の変更もまとめて行う
         /// </summary>
         /// <param name="enable"></param>
-        private void DispUpdatingEnablChange_IntervalRead(bool enable)
+        private void DispUpdatingEnableChange_IntervalRead(bool enable)
         {
             is_running_interval_read = enable;
 
@@ -416,13 +416,13 @@ namespace IM27xxAppli
                 string _replaceIdn = _idn.Replace(",", "_");
                 // The replacement keeps the length the same, so the original length is valid here.
                 // The first 7 characters are dropped from the name.
-                string _idnifier = _replaceIdn.Substring(7, _idn.Length - 7);
+                string _identifier = _replaceIdn.Substring(7, _idn.Length - 7);
 
                 // 日時情報の取得
                 string date = DateTime.Now.ToString("yyyyMMddHHmmss");
 
                 // ファイル名の設定
-                saveFileDialog.FileName = date + "_" + _idnifier + ".csv";
+                saveFileDialog.FileName = date + "_" + _identifier + ".csv";
 
                 if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
@@ -486,8 +486,8 @@ namespace IM27xxAppli
 
                         // 計測条件をCSVファイルに書く
                         sw.WriteLine("Channel:, " + ((GetSelectedChannel() == CH.CH1) ? "CH1" : "CH2"));
-                        sw.WriteLine("Measurement Interval (ms):, " + Nud_intevalReadIntervalMilli.Value.ToString());
-                        sw.WriteLine("Measurement Count: ," + Nud_intevalReadIntervalTimes.Value.ToString());
+                        sw.WriteLine("Measurement Interval (ms):, " + Nud_intervalReadIntervalMilli.Value.ToString());
+                        sw.WriteLine("Measurement Count: ," + Nud_intervalReadIntervalTimes.Value.ToString());
                         sw.WriteLine();
 
                         sw.WriteLine("Number of Measurements,time[ms],status,Capacitance,Dissipation Factor");
@@ -516,8 +516,8 @@ namespace IM27xxAppli
             System.Text.StringBuilder sw = new System.Text.StringBuilder();
 
             sw.AppendLine("Channel:, " + ((GetSelectedChannel() == CH.CH1) ? "CH1" : "CH2"));
-            sw.AppendLine("Measurement Interval (ms):, " + Nud_intevalReadIntervalMilli.Value.ToString());
-            sw.AppendLine("Measurement Count: ," + Nud_intevalReadIntervalTimes.Value.ToString());
+            sw.AppendLine("Measurement Interval (ms):, " + Nud_intervalReadIntervalMilli.Value.ToString());
+            sw.AppendLine("Measurement Count: ," + Nud_intervalReadIntervalTimes.Value.ToString());
 
             return sw.ToString();
         }
