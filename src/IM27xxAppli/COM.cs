@@ -113,8 +113,7 @@ namespace IM27xxAppli
                 {
                     string deviceID = deviceId.ToString();
                     string name = caption.ToString();
-                    string pnpDeviceID = pnpDevId.ToString();
-                    string[] PNPDeviceID = pnpDeviceID.Split('\\');
+                    string[] PNPDeviceID = pnpDevId.ToString().Split('\\');
 
                     try 
                     {

@@ -813,7 +813,7 @@ namespace IM27xxAppli
             string rcvMsg = "";
             bool ret = false;
 
-            ret = Program.form_intf.SendQueryMsg(CommandSystem.AddCHArg(":MEASure:TIME?", cH), CommandSystem.timeout_long, true, false); ;
+            ret = Program.form_intf.SendQueryMsg(CommandSystem.AddCHArg(":MEASure:TIME?", cH), CommandSystem.timeout_long, true, false);
             if (ret)
             {
                 rcvMsg = Program.form_intf.rcvMsg;

@@ -131,7 +131,7 @@ namespace IM27xxAppli
         //----------------------------------------------
         public bool Get(out string rcvMsg, CH cH = CH.CH1)
         {
-            bool okflg = false; ;
+            bool okflg = false;
 
             // Get on a SET-only command puts the text in rcvMsg and returns false, leaving errMsg
             // unchanged.

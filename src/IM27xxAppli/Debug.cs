@@ -851,7 +851,7 @@ namespace IM27xxAppli
                 } while ((i <= 0x04000FFF));
                 debugForm.disp_Invoke(iCount);
 
-            } while (addr != 0x04101ffc); ;
+            } while (addr != 0x04101ffc);
             
             flag = true;
             return flag;

@@ -262,7 +262,7 @@ namespace IM27xxAppli
         private void ViewWaveMain()
         {
             //　ラジオボタンと数値確認
-            int count = ToInt32(Nud_waveviewer_mem_length.Text); ;
+            int count = ToInt32(Nud_waveviewer_mem_length.Text);
             string ch;
             if (Rb_waveviewer_ch1.Checked == true)
             {

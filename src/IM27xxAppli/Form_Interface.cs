@@ -17,9 +17,9 @@ namespace IM27xxAppli
         public string errMsg;
         public bool flag_connectAgain;
         Form_Main form_main;
-        Form_Version from_Version;
-        Form_Option from_Option;
-        Form_Message from_Message;
+        Form_Version form_Version;
+        Form_Option form_Option;
+        Form_Message form_Message;
         /// <summary>
         /// An empty string means no address was handed back, so the IP box keeps what the user
         /// typed.
@@ -74,9 +74,9 @@ namespace IM27xxAppli
             // form stays responsive while it waits.
             if (Properties.Settings.Default.VersionCheck == true)
             {
-                Update form_update = new Update();
-                form_update.Execution(false);
-                while (form_update.Flag_Setup){  System.Windows.Forms.Application.DoEvents();}
+                Update update = new Update();
+                update.Execution(false);
+                while (update.Flag_Setup){  System.Windows.Forms.Application.DoEvents();}
                 // Under Mono, an Application.Exit made while this form loads (the update's setup
                 // started) closes the forms but the quit it posts to the closed form is lost, so
                 // the message loop runs on with no window; as on Windows, the program ends here.
@@ -162,7 +162,6 @@ namespace IM27xxAppli
         /// </summary>
         public bool SendQueryMsg_all(string strMsg, int sampNum, long timeout = Communication.Communication.DEF_TIMEOUT, bool log = true)
         {
-            Regex g = new Regex(@"[?]");
             bool ret = false;
             ret = intf.SendQueryMsg_all(strMsg, sampNum, timeout, true);
             rcvMsg = intf.ReceiveBuf;
@@ -279,13 +278,13 @@ namespace IM27xxAppli
 
         private void buttonConnect_Click(object sender, EventArgs e)
         {
-            FromEnable(false);
-            from_Message = new Form_Message();
-            from_Message.StartPosition = FormStartPosition.CenterParent;
-            from_Message.labelMsg.Text = Properties.Resources.Connecting;
-            from_Message.Width = 180;
-            from_Message.Show(this);
-            from_Message.Refresh();
+            FormEnable(false);
+            form_Message = new Form_Message();
+            form_Message.StartPosition = FormStartPosition.CenterParent;
+            form_Message.labelMsg.Text = Properties.Resources.Connecting;
+            form_Message.Width = 180;
+            form_Message.Show(this);
+            form_Message.Refresh();
 
             connect();
 
@@ -304,12 +303,12 @@ namespace IM27xxAppli
                 }
                 // Controls must be enabled again before PerformClick, since a click on a disabled
                 // button does nothing.
-                FromEnable(true);
+                FormEnable(true);
                 buttonConnect.PerformClick();
             }
             else
             {
-                FromEnable(true);
+                FormEnable(true);
             }
         }
 
@@ -325,27 +324,27 @@ namespace IM27xxAppli
 
         public void EndConnect()
         {
-            if (from_Message != null)
+            if (form_Message != null)
             {
-                from_Message.Dispose();
+                form_Message.Dispose();
             }
         }
 
         private void versionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Visible = false;
-            from_Version = new Form_Version();
-            from_Version.ShowDialog(this);
-            from_Version.Dispose();
+            form_Version = new Form_Version();
+            form_Version.ShowDialog(this);
+            form_Version.Dispose();
             this.Visible = true;
         }
 
         private void optionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Visible = false;
-            from_Option = new Form_Option();
-            from_Option.ShowDialog(this);
-            from_Option.Dispose();
+            form_Option = new Form_Option();
+            form_Option.ShowDialog(this);
+            form_Option.Dispose();
 
             // Restarting the whole program applies whatever the option dialog changed, so this
             // form is never shown again.
@@ -364,7 +363,7 @@ namespace IM27xxAppli
         /// Locks out every input while a connection is running so a second connect or exit cannot
         /// start during it.
         /// </summary>
-        private void FromEnable(bool enable)
+        private void FormEnable(bool enable)
         {
             groupBox1.Enabled = enable;
             buttonConnect.Enabled = enable;
@@ -389,7 +388,7 @@ namespace IM27xxAppli
             base.Dispose(disposing);
         }
 
-        #region Windws フォーム デザイナで生成されたコード 
+        #region Windows フォーム デザイナで生成されたコード 
 
         /// <summary> 
         /// デザイナ サポートに必要なメソッドです。このメソッドの内容を 

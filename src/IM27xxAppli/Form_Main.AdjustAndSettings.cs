@@ -621,9 +621,9 @@ namespace IM27xxAppli
             // The main form is hidden while the modal version dialog is open and shown again after
             // the dialog is disposed.
             this.Visible = false;
-            from_Version = new Form_Version();
-            from_Version.ShowDialog(this);
-            from_Version.Dispose();
+            form_Version = new Form_Version();
+            form_Version.ShowDialog(this);
+            form_Version.Dispose();
             this.Visible = true;
         }
 

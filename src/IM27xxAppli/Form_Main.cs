@@ -21,7 +21,7 @@ namespace IM27xxAppli
         bool flag_SettingChange_Circuit = true;
 
         //表示設定系
-        Form_Version from_Version;
+        Form_Version form_Version;
         Form_Command form_comm;
         Timer timer;
 

@@ -22,14 +22,6 @@ namespace IM27xxAppli
         public string LatestVersion { get; set; }
         [DataMember(Name = "setup_list")]
         public List<SetupList> SetupLists { get; set; }
-        
-
-        public LatestVersionSetup()
-        {
-            var setuplist = new SetupList();
-
-        }
-
 
 
         [DataContract]
@@ -167,7 +159,6 @@ namespace IM27xxAppli
                 {
                     str_json = reader.ReadToEnd();
                 }
-                latest_ver_setup = null;
                 latest_ver_setup = Json2Object<LatestVersionSetup>(str_json);
                 Console.WriteLine(latest_ver_setup?.SetupLists?.FirstOrDefault()?.SetupName);
                 Console.WriteLine(latest_ver_setup?.LatestVersion);
@@ -223,11 +214,7 @@ namespace IM27xxAppli
 
         string GetVersionString(string ver_str)
         {
-            string str = ""; 
-
-            str = string.Format("V{0}", GetVersion(ver_str));
-
-            return str;
+            return string.Format("V{0}", GetVersion(ver_str));
         }
 
         static string GetVersion(string str_assembly_version)
@@ -305,10 +292,7 @@ namespace IM27xxAppli
 
         string GetBrilavelVersionString(string ver_str)
         {
-            string str = "";
-            str = string.Format("V{0}", GetBrilavelVersion(ver_str));
-
-            return str;
+            return string.Format("V{0}", GetBrilavelVersion(ver_str));
         }
 
         static string GetBrilavelVersion(string str_assembly_version)
@@ -426,7 +410,7 @@ namespace IM27xxAppli
 
             try
             {
-                Process process = Process.Start(GetSetupFilePath(FolderTemporary, latest_ver_setup.SetupLists[0].SetupName));
+                Process.Start(GetSetupFilePath(FolderTemporary, latest_ver_setup.SetupLists[0].SetupName));
                 Flag_Setup = false;
                 Application.Exit();
             }

@@ -34,9 +34,9 @@ namespace IM27xxAppli
             string[] format = new string[] { "ZPH", "CD" };
             double value1;
             double value2;
-            bool flag1 = double.TryParse(textBoxRef1.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out value1);
-            bool flag2 = double.TryParse(textBoxRef2.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out value2);
-            if (flag1 && flag2)
+            bool ref1Parsed = double.TryParse(textBoxRef1.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out value1);
+            bool ref2Parsed = double.TryParse(textBoxRef2.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out value2);
+            if (ref1Parsed && ref2Parsed)
             {
                 // Validation only covers index 0 and 1. With any other index the input is not
                 // range-checked here.
