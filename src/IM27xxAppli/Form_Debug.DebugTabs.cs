@@ -274,9 +274,9 @@ namespace IM27xxAppli
 
         }
 
-        public void disp_Invoke(int meg)
+        public void disp_Invoke(int progress)
         {
-            Meg = meg;
+            FpgaProgress = progress;
             try
             {
                 this.Invoke(new DelegateDebug(disp));
@@ -342,10 +342,10 @@ namespace IM27xxAppli
 
         public void disp()
         {
-            // Meg must lie within the bar's Minimum..Maximum, or setting Value throws. That
-            // exception goes back through Invoke and is then swallowed by disp_Invoke.
-            progressBarFPGAVup.Value = Meg;
-            labelFPGA.Text = "進行状況 " + Meg + " / " + progressBarFPGAVup.Maximum;
+            // FpgaProgress must lie within the bar's Minimum..Maximum, or setting Value throws.
+            // That exception goes back through Invoke and is then swallowed by disp_Invoke.
+            progressBarFPGAVup.Value = FpgaProgress;
+            labelFPGA.Text = "進行状況 " + FpgaProgress + " / " + progressBarFPGAVup.Maximum;
             this.Refresh();
         }
         #endregion

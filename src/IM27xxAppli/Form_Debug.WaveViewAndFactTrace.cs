@@ -174,7 +174,6 @@ namespace IM27xxAppli
                 MessageBox.Show("IM2706V0.219以降で有効です");
                 return;
             }
-            Stopwatch sw = new System.Diagnostics.Stopwatch();
             //チャートの初期化含む
             int interval = (int)Nud_waveviewer_interval.Value;
             // The count is reset before the timer restarts so the progress shown starts at 1.

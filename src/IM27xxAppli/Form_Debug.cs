@@ -32,7 +32,7 @@ namespace IM27xxAppli
         int Max = 0;
         int CountDebug = 0;                     // チャートのカウント数
         string progressMessage = "";
-        int Meg = 0;                            // フリーズ防止用
+        int FpgaProgress = 0;                   // フリーズ防止用
         private string dateStr = "";            // CSVの保存ディレクトリ名
         private bool is_running_interval_read = false;
         private System.Threading.Tasks.Task task_interval_read;  // the interval read's loop, which outlasts a stop until its query returns
