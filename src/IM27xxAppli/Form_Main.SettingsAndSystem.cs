@@ -945,9 +945,9 @@ namespace IM27xxAppli
 
                 this.timer.MeasTimer_Stop();
 
-                // With trigger source index 1 and immediate triggering, the instrument may be
+                // With the external trigger source and immediate triggering, the instrument may be
                 // waiting on a measurement, so it is sent an abort.
-                if (this.comboBoxTrigSource.SelectedIndex == 1 && this.trig == TRIG.INT)
+                if (this.comboBoxTrigSource.SelectedIndex == (int)TRIGSOURCE.EXT && this.trig == TRIG.INT)
                 {
                     Command.CmdAbort.Exe(CH.CH1);
                 }

@@ -242,7 +242,7 @@ namespace IM27xxAppli
         public MEASVALIDMODE measValidMode = MEASVALIDMODE.MEASONLY;
         #endregion
 
-        public int comboBoxTrigSourceSelectIndex=1;
+        public int comboBoxTrigSourceSelectIndex=(int)TRIGSOURCE.EXT;
 
         // As on Windows, the form takes focus only once it is shown: under Mono it can while it
         // still loads, and the handlers below would then send what the start-up read-back sets.
@@ -773,13 +773,13 @@ namespace IM27xxAppli
         public bool Read(CH cH)
         {
             string read_str = "";
-            long MaxTimeout = 20000;    //Read時の最大タイムアウト秒数
-            if (comboBoxTrigSourceSelectIndex == 1)
+            long MaxTimeout = Communication.Communication.LONG_TIMEOUT;    //Read時の最大タイムアウト秒数
+            if (comboBoxTrigSourceSelectIndex == (int)TRIGSOURCE.EXT)
             {
-                // Trigger source index 1 makes the read wait with no practical time limit
-                // (Int64.MaxValue), because the measurement only finishes when the trigger
-                // arrives. Every other source is capped at 20000.
-                MaxTimeout = Int64.MaxValue;
+                // The external trigger source makes the read wait with no time limit
+                // (NO_TIMEOUT), because the measurement only finishes when the trigger arrives.
+                // Every other source is capped at LONG_TIMEOUT.
+                MaxTimeout = Communication.Communication.NO_TIMEOUT;
             }
             // Only CH.BOTH is accepted, and the read itself is always issued as CH1 with the CH1
             // display type. Passing CH1 or CH2 alone returns false without sending anything.

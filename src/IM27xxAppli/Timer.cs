@@ -46,7 +46,7 @@ namespace IM27xxAppli
             // returns.
             cancelTokenSource.Cancel();
 
-            if (mainForm.comboBoxTrigSourceSelectIndex == 1) //外部トリガのとき
+            if (mainForm.comboBoxTrigSourceSelectIndex == (int)TRIGSOURCE.EXT) //外部トリガのとき
             {
                 // With the external trigger selected, a pending read can wait indefinitely for a
                 // trigger, so the outstanding receive is aborted as well.
