@@ -765,7 +765,7 @@ namespace IM27xxAppli
                         return false;
                     }
 
-                    uint i = (uint)0x04000000;
+                    uint i = 0x04000000;
                     do
                     {
                         //読み込み
@@ -823,7 +823,7 @@ namespace IM27xxAppli
                     return false;
                 }
 
-                uint i = (uint)0x04000000;
+                uint i = 0x04000000;
                 do
                 {
                     // A file shorter than the image cannot be written whole.

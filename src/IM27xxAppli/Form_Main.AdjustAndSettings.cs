@@ -1127,7 +1127,7 @@ namespace IM27xxAppli
             {
                 if (cH == CH.CH1)
                 {
-                    numericUpDownWave.Value = (decimal)val;
+                    numericUpDownWave.Value = val;
 
                     ctrl_AC_CH1.WaveLabelUpdate(val);
                     ctrl_AC_CH2.WaveLabelUpdate(val);

@@ -98,7 +98,7 @@ namespace IM27xxAppli
             // other field in the summary comes from channel 1.
             this.settingData_CH2.Get(SETTING.PECULIAR2, ref shiftCH2);
 
-            paramSet = (string)("MODEL:IM2706"
+            paramSet = ("MODEL:IM2706"
                + ",Freq:" + freq.ToString()
                + ",Level:" + volt.ToString()
                + ",Speed:" + speed.ToString()

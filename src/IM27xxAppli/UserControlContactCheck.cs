@@ -114,7 +114,7 @@ namespace IM27xxAppli
             try
             {
                 // 接触インピーダンスチェック機能
-                if ((int)cH == 0)
+                if (cH == CH.CH1)
                 {
                     // Only 1 selects ON; 0 and every other value select OFF.
                     if (1 == mode)
@@ -151,7 +151,7 @@ namespace IM27xxAppli
             try
             {
                 // 接触インピーダンスチェック機能
-                if ((int)cH == 0)
+                if (cH == CH.CH1)
                 {
                     // Valid indexes are -1 to 9 for the ten threshold items. Any other index
                     // throws and is reported as false.

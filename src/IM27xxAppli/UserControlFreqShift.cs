@@ -113,7 +113,7 @@ namespace IM27xxAppli
             try
             {
                 // 周波数シフト機能
-                if ((int)cH == 0)
+                if (cH == CH.CH1)
                 {
                     comboBoxFreqShift_CH1.SelectedIndex = para;
                 }
